@@ -1,0 +1,7 @@
+namespace SYBEVAN.Web.Constants
+{
+    public class SiteConstant
+    {
+        public const string SiteName = "ProductPortal.example";        
+    }
+}

@@ -1,0 +1,8 @@
+namespace SYBEVAN.Common.Constants
+{
+    public class OutlookApiConstant
+    {
+        public const string ServiceLoginFailMessangeTemplate = "Service login fail. Email: {0}.";
+        public const int MonthRange = 1;
+    }
+}

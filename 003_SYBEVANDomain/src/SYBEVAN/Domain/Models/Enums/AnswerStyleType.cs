@@ -1,0 +1,9 @@
+namespace SYBEVAN.Domain.Models.Enums
+{
+  public enum AnswerStyleType
+  {
+    Positive,
+    Negative,
+    Indifferent
+  }
+}

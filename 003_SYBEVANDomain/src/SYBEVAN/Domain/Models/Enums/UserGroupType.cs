@@ -1,0 +1,8 @@
+namespace SYBEVAN.Domain.Models.Enums
+{
+  public enum UserGroupType
+  {
+    Common,
+    WholeEnterprise
+  }
+}

@@ -1,0 +1,38 @@
+using System.Linq;
+using Core.EntityFrameworkDAL.Infrastructure;
+using SYBEVAN.Domain.Models.Entities;
+using Core.EntityFrameworkDAL.Interfaces;
+using SYBEVAN.Domain.Repositories.Interfaces;
+
+namespace SYBEVAN.Domain.Repositories
+{
+  public class SiteSettingsRepository : BaseRepository<SiteSettings>, ISiteSettingsRepository
+  {
+    public SiteSettingsRepository(IRepositoryContext repositoryContext)
+      : base(repositoryContext)
+    {
+    }
+
+    public void CreateSiteSettingsIfNo()
+    {
+      var iCount = this.GetQueryable().Any();
+      if (!iCount)
+      {
+        var settings = new SiteSettings
+        {
+          MaxMembersInUserGroup = 30,
+          DeadlineForTakingSurvey = 48,
+          PercentForInternal = 70,
+          DayToExpiredMeeting = 2
+        };
+        this.Save(settings);
+      }
+    }
+
+    public SiteSettings GetSiteSettings()
+    {
+      var settings = this.GetQueryable().FirstOrDefault();
+      return settings;
+    }
+  }
+}
