@@ -49,7 +49,7 @@ namespace SYBEVAN.Common
             {
                 if (meeting.MeetingFeedbacks != null && meeting.MeetingFeedbacks.Any())
                 {
-                    var ome = meeting.MeetingFeedbacks.Where(x => x.Question.Type == QuestionType.ScaleFeedback)
+                    var ome = meeting.MeetingFeedbacks.Where(x => x.Question.Type == QuestionType.OME)
                         .Average(x => int.Parse(x.Answer.AnswerText));
 
                     meeting.OME = ome;

@@ -2,7 +2,6 @@ using System.Data.Entity;
 using Core.EntityFrameworkDAL.Infrastructure;
 using Core.EntityFrameworkDAL.Interfaces;
 using Ninject;
-using Ninject.Modules;
 using Ninject.Web.Common;
 using SYBEVAN.Domain.Authentification;
 using SYBEVAN.Domain.Models;

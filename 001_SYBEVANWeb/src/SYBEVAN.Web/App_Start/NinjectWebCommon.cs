@@ -4,6 +4,9 @@ using Microsoft.Web.Infrastructure.DynamicModuleHelper;
 using Ninject;
 using Ninject.Web.Common;
 
+[assembly: WebActivatorEx.PreApplicationStartMethod(typeof(SYBEVAN.Web.App_Start.NinjectWebCommon), "Start")]
+[assembly: WebActivatorEx.ApplicationShutdownMethod(typeof(SYBEVAN.Web.App_Start.NinjectWebCommon), "Stop")]
+
 namespace SYBEVAN.Web.App_Start
 {
     using System.Web;

@@ -27,7 +27,7 @@ namespace SYBEVAN.Web.Controllers
 
         public virtual ActionResult Index()
         {
-            var page = StaticPageRepository.GetByType(Domain.Models.Enums.StaticPageType.HomePage);
+            var page = StaticPageRepository.GetByType(Domain.Models.Enums.StaticPageType.Home);
             return View(page);
         }
 

@@ -12,8 +12,6 @@ using SYBEVAN.Domain.Authentification;
 using SYBEVAN.Domain.Models.Entities;
 using SYBEVAN.Domain.Models.Enums;
 using SYBEVAN.Domain.Repositories.Interfaces;
-using SYBEVAN.Web.Helpers;
-using SYBEVAN.Web.Models;
 using SYBEVAN.Web.Models.Meeting;
 
 namespace SYBEVAN.Web.Controllers

@@ -103,7 +103,7 @@ namespace SYBEVAN.Common.Email
             string token = Extensions.SecurityTokenHelper.GenerateTokenToInvite(emailTo, userGroupId);
             var emailModel = new Model.RequestToUserGroup(HttpUtility.HtmlEncode(currentUser.FirstName), HttpUtility.HtmlEncode(userGroup.Name)
                 , string.Format(AcceptRequestToGroupLink, token, userGroupId,
-                    emailTo.Replace("@", "%"), currentUser.Id), MyUserGroupsLink, UrlWebsite
+                    emailTo.Replace("@", "%25"), currentUser.Id), MyUserGroupsLink, UrlWebsite
                 , HowDoesItWorkLink, SupportLink, StringExtensions.ToAbsoluteUrl("~/Content/images/logo.png"));
 
             string emailBody = EmailFactory.GenerateEmailBody(emailModel);

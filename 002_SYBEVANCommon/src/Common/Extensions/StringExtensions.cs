@@ -14,14 +14,14 @@ namespace SYBEVAN.Common.Extensions
             return string.Format(CultureInfo.GetCultureInfo("en-us"), "{0:0.0}", number);
         }
 
-        public static string GetDomain(string email)
+        public static string GetDomain(this string email)
         {
             var entireDomain = email.Split('@')[1];
             var domainWhithOutZone = entireDomain.Split('.');
             return domainWhithOutZone[0];
         }
 
-        public static string GetName(string email)
+        public static string GetName(this string email)
         {
             var name = email.Split('@')[0];
             return name;
@@ -49,7 +49,7 @@ namespace SYBEVAN.Common.Extensions
             return domain;
         }
 
-        public static bool CheckIfAllEmailAreInDomain(IEnumerable emails, string sampleEmail)
+        public static bool CheckIfAllEmailAreInDomain(this IEnumerable emails, string sampleEmail)
         {
             var mainDomain = GetDomain(sampleEmail);
             var result = true;
@@ -64,7 +64,7 @@ namespace SYBEVAN.Common.Extensions
             return result;
         }
 
-        public static bool CheckIfAllEmailAreInDomain(string email, string sampleEmail)
+        public static bool CheckIfAllEmailAreInDomain(this string email, string sampleEmail)
         {
             var mainDomain = GetDomain(sampleEmail);
             return string.Equals(mainDomain, GetDomain(email));

@@ -15,10 +15,10 @@ namespace SYBEVAN.Common.Web
             Message = string.Empty;
         }
 
-        public ActionResponse(MessageType type, string returnUrl)
+        public ActionResponse(MessageType type, string text)
         {
             IsSuccess = type == MessageType.Success;
-            ReturnUrl = returnUrl;
+            Message = text;
         }
 
         public ActionResponse(MessageType type, string text, string returnUrl)

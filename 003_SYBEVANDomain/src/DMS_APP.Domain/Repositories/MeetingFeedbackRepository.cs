@@ -1,11 +1,7 @@
 using Core.EntityFrameworkDAL.Infrastructure;
 using Core.EntityFrameworkDAL.Interfaces;
 using Core.DAL.Interfaces;
-using Ninject.Infrastructure;
 using Ninject;
-using Core.DAL.Helpers;
-using Core.DAL.Enums;
-using Core.DAL.Services.Interfaces;
 
 using SYBEVAN.Domain.Repositories.Interfaces;
 using SYBEVAN.Domain.Models.Entities;

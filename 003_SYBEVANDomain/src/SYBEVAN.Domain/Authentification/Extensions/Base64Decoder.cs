@@ -13,7 +13,7 @@ namespace SYBEVAN.Domain.Authentification.Extensions
             return encodedText;
         }
 
-        public static string Base64Decoding(string encodedText)
+        public static string Base64Decoding(this string encodedText)
         {
             byte[] byteText = Convert.FromBase64String(encodedText);
             string baseText = Encoding.UTF8.GetString(byteText);

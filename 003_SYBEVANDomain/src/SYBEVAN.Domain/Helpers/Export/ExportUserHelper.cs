@@ -6,7 +6,7 @@ namespace SYBEVAN.Domain.Helpers.Export
 {
     public static class ExportUserHelper
     {
-        public static string SaveUserListToCsv(List<User> listUsers)
+        public static string SaveUserListToCsv(List<Models.Entities.User> listUsers)
         {
             if (listUsers.Count == 0) { return null; }
 

@@ -133,7 +133,7 @@ namespace SYBEVAN.Web.Controllers
         {
             if (!ModelState.IsValid) return View(question);
             QuestionRepository.Save(question);
-            if (question.Type == QuestionType.Choice)
+            if (question.Type == QuestionType.OME)
             {
                 for (int i = 0; i < 10; i++)
                 {

@@ -1,0 +1,9 @@
+using Core.DAL.Interfaces;
+using SYBEVAN.Domain.Models.Entities;
+
+namespace SYBEVAN.Domain.Repositories.Interfaces
+{
+    public interface IAnswerRepository : IRepository<Answer>
+    {
+    }
+}

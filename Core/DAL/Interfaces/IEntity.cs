@@ -1,0 +1,7 @@
+namespace Core.DAL.Interfaces
+{
+    public interface IEntity
+    {
+        long Id { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Data.Entity;
+
+namespace Core.EntityFrameworkDAL.Interfaces
+{
+    public interface IRepositoryContext
+    {
+        DbContext Context { get; }
+
+        void SaveChanges();
+    }
+}
