@@ -37,14 +37,15 @@ namespace SYBEVAN.Tests
         public IKernel Kernel { get; private set; }
 
         /// <summary>Starts a new request: request-scoped services (the DbContext, the repositories) are new.</summary>
-        public void NewRequest(string userEmail = null)
+        /// <remarks>
+        /// Without an HttpContext: outside a web host, the first HttpContext installs Mono's web configuration system,
+        /// which then fails to read any section (the SQLite provider reads appSettings on every connection). Without
+        /// one, the request scope is the kernel's, which disposing the kernel ends.
+        /// </remarks>
+        public void NewRequest()
         {
-            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(new StringWriter()));
-            if (userEmail != null)
-            {
-                HttpContext.Current.User = new System.Security.Principal.GenericPrincipal(
-                    new System.Security.Principal.GenericIdentity(userEmail), new string[0]);
-            }
+            HttpContext.Current = null;
+            Kernel.Dispose();
         }
 
         public T Get<T>()

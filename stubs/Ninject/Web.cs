@@ -15,7 +15,8 @@ namespace Ninject.Web.Common
         /// without an HttpContext, one instance per kernel (disposed with the kernel).
         public static IBindingInSyntax<T> InRequestScope<T>(this IBindingInSyntax<T> syntax)
         {
-            return syntax.InScope(ctx => (object)HttpContext.Current ?? ctx.Kernel);
+            ((Binding)syntax).InRequestScope = true;
+            return syntax;
         }
     }
 
@@ -24,20 +25,21 @@ namespace Ninject.Web.Common
     {
         private static readonly object Key = new object();
 
-        public static Dictionary<object, object> GetCache(HttpContext context)
+        public static Dictionary<Binding, object> GetCache(HttpContext context)
         {
-            var cache = context.Items[Key] as Dictionary<object, object>;
+            var cache = context.Items[Key] as Dictionary<Binding, object>;
             if (cache == null)
             {
-                cache = new Dictionary<object, object>();
+                cache = new Dictionary<Binding, object>();
                 context.Items[Key] = cache;
             }
             return cache;
         }
 
+        /// Disposes the request-scoped instances of the context and forgets them.
         public static void DisposeAll(HttpContext context)
         {
-            var cache = context.Items[Key] as Dictionary<object, object>;
+            var cache = context.Items[Key] as Dictionary<Binding, object>;
             if (cache == null)
             {
                 return;
@@ -54,17 +56,7 @@ namespace Ninject.Web.Common
     {
         public void Init(HttpApplication context)
         {
-            context.EndRequest += (sender, e) => DeactivateInstancesForCurrentHttpRequest();
-        }
-
-        /// Disposes the request-scoped instances of HttpContext.Current and forgets them.
-        public void DeactivateInstancesForCurrentHttpRequest()
-        {
-            var context = HttpContext.Current;
-            if (context != null)
-            {
-                RequestScope.DisposeAll(context);
-            }
+            context.EndRequest += (sender, e) => RequestScope.DisposeAll(HttpContext.Current);
         }
 
         public void Dispose()
@@ -84,20 +76,15 @@ namespace Ninject.Web.Common
 
         public void Initialize(Func<IKernel> createKernelCallback)
         {
-            if (kernelInstance != null)
-            {
-                throw new InvalidOperationException("Bootstrapper.Initialize was already called");
-            }
             kernelInstance = createKernelCallback();
         }
 
         public void ShutDown()
         {
-            var kernel = kernelInstance;
-            kernelInstance = null;
-            if (kernel != null)
+            if (kernelInstance != null)
             {
-                kernel.Dispose();
+                kernelInstance.Dispose();
+                kernelInstance = null;
             }
         }
     }
@@ -109,12 +96,7 @@ namespace Ninject.Web.Common
 
         public void Init(HttpApplication context)
         {
-            var kernel = new Bootstrapper().Kernel;
-            if (kernel == null)
-            {
-                return;
-            }
-            modules = kernel.GetAll<IHttpModule>().ToList();
+            modules = new Bootstrapper().Kernel.GetAll(typeof(IHttpModule)).Cast<IHttpModule>().ToList();
             foreach (var module in modules)
             {
                 module.Init(context);
@@ -127,7 +109,6 @@ namespace Ninject.Web.Common
             {
                 module.Dispose();
             }
-            modules.Clear();
         }
     }
 
@@ -136,11 +117,6 @@ namespace Ninject.Web.Common
     {
         private readonly Func<IKernel> lazyKernel;
 
-        public HttpApplicationInitializationHttpModule()
-            : this(() => new Bootstrapper().Kernel)
-        {
-        }
-
         public HttpApplicationInitializationHttpModule(Func<IKernel> lazyKernel)
         {
             this.lazyKernel = lazyKernel;
@@ -148,11 +124,7 @@ namespace Ninject.Web.Common
 
         public void Init(HttpApplication context)
         {
-            var kernel = lazyKernel();
-            if (kernel != null)
-            {
-                kernel.Inject(context);
-            }
+            lazyKernel().Inject(context);
         }
 
         public void Dispose()

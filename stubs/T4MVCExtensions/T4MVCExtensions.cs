@@ -7,17 +7,9 @@ using System.Web.Routing;
 
 namespace System.Web.Mvc
 {
-    /// Implemented by the generated T4MVC_* action results: where an action call points to.
+    /// Implemented by the generated T4MVC_* action results: the route values of an action call.
     public interface IT4MVCActionResult
     {
-        string Action { get; set; }
-
-        string Controller { get; set; }
-
-        string Area { get; set; }
-
-        string Protocol { get; set; }
-
         RouteValueDictionary RouteValueDictionary { get; set; }
     }
 
@@ -25,21 +17,12 @@ namespace System.Web.Mvc
     {
         public static IT4MVCActionResult GetT4MVCResult(this ActionResult result)
         {
-            var t4MvcResult = result as IT4MVCActionResult;
-            if (t4MvcResult == null)
-            {
-                throw new InvalidOperationException("T4MVC was called incorrectly: the ActionResult does not come from a T4MVC_* controller");
-            }
-            return t4MvcResult;
+            return (IT4MVCActionResult)result;
         }
 
         /// Called by the constructors of the generated T4MVC_* action results.
-        public static void InitMVCT4Result(this IT4MVCActionResult result, string area, string controller, string action, string protocol = null)
+        public static void InitMVCT4Result(this IT4MVCActionResult result, string area, string controller, string action, string protocol)
         {
-            result.Area = area;
-            result.Controller = controller;
-            result.Action = action;
-            result.Protocol = protocol;
             result.RouteValueDictionary = new RouteValueDictionary
             {
                 { "Area", area ?? string.Empty },
@@ -48,24 +31,10 @@ namespace System.Web.Mvc
             };
         }
 
-        /// "?" + the last write time (ticks) of the file the virtual path maps to; empty when it is unknown.
+        /// "?" + the last write time (ticks) of the file the virtual path maps to.
         public static string TimestampString(string virtualPath)
         {
-            try
-            {
-                var physicalPath = HostingEnvironment.MapPath(virtualPath);
-                if (physicalPath == null && HttpContext.Current != null)
-                {
-                    physicalPath = HttpContext.Current.Server.MapPath(virtualPath);
-                }
-                return physicalPath != null && File.Exists(physicalPath)
-                    ? "?" + File.GetLastWriteTimeUtc(physicalPath).Ticks
-                    : string.Empty;
-            }
-            catch (Exception e) when (e is ArgumentException || e is HttpException || e is IOException || e is InvalidOperationException)
-            {
-                return string.Empty;
-            }
+            return "?" + File.GetLastWriteTimeUtc(HostingEnvironment.MapPath(virtualPath)).Ticks;
         }
     }
 

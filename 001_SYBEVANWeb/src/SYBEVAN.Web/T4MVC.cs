@@ -79,6 +79,13 @@ namespace SYBEVAN.Web.Controllers
     public class T4MVC_HomeController : SYBEVAN.Web.Controllers.HomeController
     {
         public T4MVC_HomeController() : base(T4MVC.Dummy.Instance) { }
+
+        [NonAction]
+        public override System.Web.Mvc.ActionResult Index()
+        {
+            var callInfo = new T4MVC_System_Web_Mvc_ActionResult(Area, Name, ActionNames.Index);
+            return callInfo;
+        }
     }
 
     [GeneratedCode("T4MVC", "2.0"), DebuggerNonUserCode]

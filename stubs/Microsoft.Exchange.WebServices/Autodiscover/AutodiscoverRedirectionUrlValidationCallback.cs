@@ -3,7 +3,6 @@
 
 namespace Microsoft.Exchange.WebServices.Autodiscover
 {
-    /// Asked by Autodiscover whether it may follow a redirection URL. The stand-in finds mailboxes in folders,
-    /// is never redirected and so never calls it.
+    /// Asked by Autodiscover whether it may follow a redirection URL; the stand-in is never redirected.
     public delegate bool AutodiscoverRedirectionUrlValidationCallback(string redirectionUrl);
 }

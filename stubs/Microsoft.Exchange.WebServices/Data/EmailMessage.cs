@@ -15,6 +15,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Text;
 
@@ -26,10 +27,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public EmailMessage(ExchangeService service)
         {
-            if (service == null)
-            {
-                throw new ArgumentNullException("service");
-            }
             this.service = service;
             ToRecipients = new EmailAddressCollection();
         }
@@ -42,51 +39,33 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public void Send()
         {
-            var sender = service.RequireMailbox();
-            var recipients = ToRecipients.Addresses.Select(a => a.Address).ToList();
+            var recipients = ToRecipients.Addresses.Select(a => a.Trim()).ToList();
             if (recipients.Count == 0)
             {
-                throw new ServiceResponseException("At least one recipient is required.");
+                throw new ServiceLocalException("At least one recipient is required.");
             }
-            var mailboxes = new List<string>();
-            foreach (var recipient in recipients)
-            {
-                var mailbox = MailboxStore.Normalize(recipient);
-                if (mailbox == null)
-                {
-                    throw new ServiceResponseException(
-                        string.Format("At least one recipient isn't valid: '{0}'.", recipient));
-                }
-                if (!mailboxes.Contains(mailbox))
-                {
-                    mailboxes.Add(mailbox);
-                }
-            }
-
             var now = DateTimeOffset.Now;
             var fileName = now.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture) + "-"
                 + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt";
-            var text = new StringBuilder()
-                .Append("From: ").Append(sender).Append('\n')
-                .Append("To: ").Append(OneLine(string.Join(", ", recipients.Select(r => r.Trim())))).Append('\n')
-                .Append("Subject: ").Append(OneLine(Subject)).Append('\n')
-                .Append("Date: ").Append(now.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture)).Append('\n')
-                .Append('\n')
-                .Append(Body == null ? "" : Body.Text)
-                .ToString();
-
-            foreach (var mailbox in mailboxes)
+            var text = "From: " + service.Mailbox + "\n"
+                + "To: " + string.Join(", ", recipients) + "\n"
+                + "Subject: " + Subject + "\n"
+                + "Date: " + now.ToString("yyyy-MM-ddTHH:mm:sszzz", CultureInfo.InvariantCulture) + "\n"
+                + "\n"
+                + Body.Text;
+            foreach (var recipient in recipients)
             {
-                var path = MailboxStore.Write(mailbox, MailboxStore.InboxFolder, fileName, text);
-                service.Trace("Send", path);
+                Write(ExchangeService.Folder(recipient, "Inbox"), fileName, text);
             }
-            var sent = MailboxStore.Write(sender, MailboxStore.SentItemsFolder, fileName, text);
-            service.Trace("Send", sent);
+            Write(ExchangeService.Folder(service.Mailbox, "Sent Items"), fileName, text);
         }
 
-        private static string OneLine(string value)
+        private void Write(string folder, string fileName, string text)
         {
-            return (value ?? "").Replace("\r\n", " ").Replace('\r', ' ').Replace('\n', ' ');
+            Directory.CreateDirectory(folder);
+            var path = Path.Combine(folder, fileName);
+            File.WriteAllText(path, text, new UTF8Encoding(false));
+            service.Trace("Send", path);
         }
     }
 
@@ -102,30 +81,16 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class EmailAddressCollection
     {
-        private readonly List<EmailAddress> addresses = new List<EmailAddress>();
+        internal List<string> Addresses { get; } = new List<string>();
 
-        internal IEnumerable<EmailAddress> Addresses
+        public void Add(string smtpAddress)
         {
-            get { return addresses; }
-        }
-
-        public EmailAddress Add(string smtpAddress)
-        {
-            var address = new EmailAddress(null, smtpAddress);
-            addresses.Add(address);
-            return address;
+            Addresses.Add(smtpAddress);
         }
 
         public void AddRange(IEnumerable<string> smtpAddresses)
         {
-            if (smtpAddresses == null)
-            {
-                throw new ArgumentNullException("smtpAddresses");
-            }
-            foreach (var smtpAddress in smtpAddresses)
-            {
-                Add(smtpAddress);
-            }
+            Addresses.AddRange(smtpAddresses);
         }
     }
 }

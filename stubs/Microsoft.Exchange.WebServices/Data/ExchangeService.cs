@@ -1,10 +1,13 @@
 // Stand-in for the EWS Managed API (Microsoft.Exchange.WebServices): Exchange is replaced by mailbox folders
 // (see README.md). Only the members SYBEVAN calls exist.
+//
+// A mailbox is the folder <root>/<e-mail address, trimmed, lowercase>, with Calendar, Inbox and Sent Items in it.
+// The root is the appSetting "ExchangeStandInRoot", else the environment variable EXCHANGE_STANDIN_ROOT; a relative
+// root is relative to the application base (the web root). It is read on every call.
 
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Globalization;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using Microsoft.Exchange.WebServices.Autodiscover;
@@ -27,14 +30,19 @@ namespace Microsoft.Exchange.WebServices.Data
         Calendar
     }
 
-    public abstract class ExchangeCredentials
-    {
-    }
-
     /// Exchange checked the password; the stand-in has no passwords and accepts any credentials.
-    public class WebCredentials : ExchangeCredentials
+    public class WebCredentials
     {
         public WebCredentials(string username, string password, string domain)
+        {
+        }
+    }
+
+    /// Thrown when there is no mailbox for an address or when sending without recipients.
+    public class ServiceLocalException : Exception
+    {
+        public ServiceLocalException(string message)
+            : base(message)
         {
         }
     }
@@ -46,34 +54,27 @@ namespace Microsoft.Exchange.WebServices.Data
         {
         }
 
-        public ExchangeCredentials Credentials { get; set; }
+        public WebCredentials Credentials { get; set; }
 
         /// With a flag set, every call writes one line to the console (as EWS traces to the console).
         public bool TraceEnabled { get; set; }
 
         public TraceFlags TraceFlags { get; set; }
 
-        /// The mailbox found by AutodiscoverUrl (lowercase e-mail address), null before.
+        /// The mailbox found by AutodiscoverUrl.
         internal string Mailbox { get; private set; }
 
-        /// Finds the mailbox of the address: fails with AutodiscoverLocalException when <root>/<address> is no
-        /// folder. The stand-in is never redirected, so the callback is never asked.
+        /// Finds the mailbox of the address: fails when <root>/<address> is no folder.
         public void AutodiscoverUrl(string emailAddress,
             AutodiscoverRedirectionUrlValidationCallback validateRedirectionUrlCallback)
         {
-            var mailbox = MailboxStore.Normalize(emailAddress);
-            if (mailbox == null)
-            {
-                throw new AutodiscoverLocalException(
-                    string.Format("The e-mail address '{0}' is formed incorrectly.", emailAddress));
-            }
-            var folder = MailboxStore.MailboxFolder(mailbox);
+            var folder = Folder(emailAddress);
             if (!Directory.Exists(folder))
             {
-                throw new AutodiscoverLocalException(string.Format(
+                throw new ServiceLocalException(string.Format(
                     "The Autodiscover service couldn't be located: there is no mailbox folder {0}.", folder));
             }
-            Mailbox = mailbox;
+            Mailbox = MailboxName(emailAddress);
             Trace("AutodiscoverUrl", string.Format("{0} -> {1}", emailAddress, folder));
         }
 
@@ -82,55 +83,27 @@ namespace Microsoft.Exchange.WebServices.Data
         public FindItemsResults<Appointment> FindAppointments(WellKnownFolderName parentFolderName,
             CalendarView calendarView)
         {
-            if (calendarView == null)
-            {
-                throw new ArgumentNullException("calendarView");
-            }
-            var mailbox = RequireMailbox();
-            if (calendarView.EndDate < calendarView.StartDate)
-            {
-                throw new ServiceLocalException("EndDate must be greater than StartDate.");
-            }
-            var folder = MailboxStore.Folder(mailbox, parentFolderName.ToString());
-            var appointments = new List<Appointment>();
-            var total = 0;
-            if (Directory.Exists(folder))
-            {
-                foreach (var file in Directory.GetFiles(folder))
-                {
-                    if (!string.Equals(Path.GetExtension(file), ".xml", StringComparison.OrdinalIgnoreCase))
-                    {
-                        continue;
-                    }
-                    total++;
-                    var appointment = Appointment.Load(file);
-                    if (appointment.Start < calendarView.EndDate && appointment.End > calendarView.StartDate)
-                    {
-                        appointments.Add(appointment);
-                    }
-                }
-            }
-            Trace("FindAppointments", string.Format(CultureInfo.InvariantCulture, "{0} {1:s} - {2:s}: {3} of {4} in {5}",
-                mailbox, calendarView.StartDate, calendarView.EndDate, appointments.Count, total, folder));
-            var sorted = appointments
-                .OrderBy(a => a.Start)
-                .ThenBy(a => a.Id.UniqueId, StringComparer.Ordinal);
-            return new FindItemsResults<Appointment>(sorted);
+            var folder = Folder(Mailbox, parentFolderName.ToString());
+            var files = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.xml") : new string[0];
+            var appointments = files.Select(Appointment.Load)
+                .Where(a => a.Start < calendarView.EndDate && a.End > calendarView.StartDate)
+                .OrderBy(a => a.Start).ThenBy(a => a.Id.UniqueId, StringComparer.Ordinal)
+                .ToList();
+            Trace("FindAppointments", string.Format("{0:s} - {1:s}: {2} in {3}",
+                calendarView.StartDate, calendarView.EndDate, appointments.Count, folder));
+            return new FindItemsResults<Appointment> { Items = new Collection<Appointment>(appointments) };
         }
 
-        internal string RequireMailbox()
+        internal static string MailboxName(string address)
         {
-            if (Mailbox == null)
-            {
-                throw new ServiceLocalException(
-                    "The Url property on the ExchangeService object must be set (call AutodiscoverUrl first).");
-            }
-            if (!Directory.Exists(MailboxStore.MailboxFolder(Mailbox)))
-            {
-                throw new ServiceResponseException(
-                    string.Format("The SMTP address {0} has no mailbox associated with it.", Mailbox));
-            }
-            return Mailbox;
+            return address.Trim().ToLowerInvariant();
+        }
+
+        /// <root>/<mailbox of the address>[/<folder>].
+        internal static string Folder(string address, string folder = "")
+        {
+            var root = ConfigurationManager.AppSettings["ExchangeStandInRoot"] ?? Environment.GetEnvironmentVariable("EXCHANGE_STANDIN_ROOT");
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, root, MailboxName(address), folder);
         }
 
         internal void Trace(string operation, string message)
@@ -157,11 +130,6 @@ namespace Microsoft.Exchange.WebServices.Data
 
     public class FindItemsResults<TItem>
     {
-        internal FindItemsResults(IEnumerable<TItem> items)
-        {
-            Items = new Collection<TItem>(items.ToList());
-        }
-
-        public Collection<TItem> Items { get; private set; }
+        public Collection<TItem> Items { get; internal set; }
     }
 }
