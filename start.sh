@@ -33,7 +33,7 @@ sed -e "s|RUNDIR|$RUN|g" -e "s|WEBROOT|$WEB|g" "$ROOT/nginx.conf" > "$RUN/nginx.
 nginx -c "$RUN/nginx.conf"
 
 for i in $(seq 1 90); do
-    if curl -s -o /dev/null -m 30 http://127.0.0.1:8095/; then
+    if curl -sf -o /dev/null -m 60 http://127.0.0.1:8095/; then
         echo "SYBEVAN is running at http://127.0.0.1:8095/ (logs in $RUN)"
         exit 0
     fi
