@@ -16,7 +16,8 @@ trap '"$ROOT/start.sh" stop' EXIT
 
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 set +e
-mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" "$ROOT/tests/bin/Debug/net48/SYBEVAN.Tests.dll" \
+# MONO_IOMAP as for the site (start.sh): the code builds Windows paths (EmailFactory)
+MONO_IOMAP=all mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" "$ROOT/tests/bin/Debug/net48/SYBEVAN.Tests.dll" \
     -parallel none -xml "$SYBEVAN_RUN/tests.xml"
 set -e
 passed=$(grep -o ' passed="[0-9]*"' "$SYBEVAN_RUN/tests.xml" | head -1 | grep -o '[0-9]*')

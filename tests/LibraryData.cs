@@ -32,7 +32,7 @@ namespace SYBEVAN.Tests
                 RegistrationDate = DateTime.Now,
                 AccountType = AccountType.Freemium,
                 WholeEnterpriseUserGroup = group,
-                UserGroups = new List<UserGroup> { group },
+                UserGroups = new List<UserGroup>(),
             });
             user.ReceivePMS = receivePMS;
             user.ReceivePromotions = receivePromotions;

@@ -50,7 +50,7 @@ namespace SYBEVAN.Common
                 if (meeting.MeetingFeedbacks != null && meeting.MeetingFeedbacks.Any())
                 {
                     var ome = meeting.MeetingFeedbacks.Where(x => x.Question.Type == QuestionType.OME)
-                        .Average(x => int.Parse(x.Answer.AnswerText));
+                        .Average(x => (double?)int.Parse(x.Answer.AnswerText)) ?? 0;
 
                     meeting.OME = ome;
                     meeting.IsClosed = true;

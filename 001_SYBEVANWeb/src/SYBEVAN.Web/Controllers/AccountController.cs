@@ -22,7 +22,6 @@ namespace SYBEVAN.Web.Controllers
     using SYBEVAN.Web.Constants;
     using SYBEVAN.Web.Models.Account;
     using SYBEVAN.Web.Models.Account.Charts;
-    using CalendarEvent = SYBEVAN.Common.GoogleIntegration.DTO.CalendarEvent;
 
     public partial class AccountController : Controller
     {
@@ -246,12 +245,7 @@ namespace SYBEVAN.Web.Controllers
         public virtual JsonResult GetDateRange(TimeLine timeLine)
         {
             var endDate = DateTime.Now;
-            var startDate = TimeLineHelper.GetStartDate(timeLine, endDate);
-            return Json(new
-            {
-                Start = startDate.ToString(DateFormat, CultureInfo.InvariantCulture),
-                End = endDate.ToString(DateFormat, CultureInfo.InvariantCulture)
-            }, JsonRequestBehavior.AllowGet);
+            return Json(new { Start = Day(TimeLineHelper.GetStartDate(timeLine, endDate)), End = Day(endDate) }, JsonRequestBehavior.AllowGet);
         }
 
         [Authorize]
@@ -260,71 +254,31 @@ namespace SYBEVAN.Web.Controllers
             var user = FormsAuthenticationHelper.CurrentUser;
             var endDate = DateTime.Now;
             var startDate = TimeLineHelper.GetStartDate(timeLine, endDate);
-
-            // the user's meetings in the time line that pass the dominant-group rule
-            var meetings = PMSRepository.GetMeetingsFromDominantUserGroup(user.Id, startDate, endDate)
-                .Where(x => x.IsClosed)
-                .ToList();
-
+            var types = !divideByMeetingType ? new MeetingType?[] { null }
+                : meetingType.HasValue ? new[] { meetingType }
+                : Enum.GetValues(typeof(MeetingType)).Cast<MeetingType?>().ToArray();
             var ids = ParseIds(groupIds);
-            if (ids.Length > 0)
-            {
-                var groupUserIds = GetUserIds(UserGroupRepository.Get(ids));
-                meetings = meetings.Where(x => x.Users != null && x.Users.Any(u => groupUserIds.Contains(u.Id))).ToList();
-            }
-
-            var series = new List<KeyValuePair<MeetingType?, List<PMS>>>();
-            if (divideByMeetingType)
-            {
-                var meetingTypes = meetingType.HasValue
-                    ? new[] { meetingType.Value }
-                    : Enum.GetValues(typeof(MeetingType)).Cast<MeetingType>().ToArray();
-                foreach (var type in meetingTypes)
-                {
-                    var typeOfMeeting = type;
-                    series.Add(new KeyValuePair<MeetingType?, List<PMS>>(typeOfMeeting, meetings.Where(x => x.MeetingType == typeOfMeeting).ToList()));
-                }
-            }
-            else
-            {
-                series.Add(new KeyValuePair<MeetingType?, List<PMS>>(null, meetings));
-            }
-
-            var benchmark = new List<object>();
-            if (useBenchmark)
-            {
-                var days = series.SelectMany(x => x.Value).Select(x => x.EndDate.Date).Distinct().OrderBy(x => x);
-                foreach (var day in days)
-                {
-                    benchmark.Add(new
-                    {
-                        Date = day.ToString(DateFormat, CultureInfo.InvariantCulture),
-                        Ome = Math.Round(MeetingFeedbackRepository.GetBenchmarkForDay(day, day.AddDays(1)), 2)
-                    });
-                }
-            }
-
+            var groupUserIds = GetUserIds(UserGroupRepository.Get(ids));
+            // the user's closed meetings in the time line that pass the dominant-group rule, of the shown types and, when
+            // groups are chosen, with another member of them (the user is a member of each of his groups)
+            var meetings = PMSRepository.GetMeetingsFromDominantUserGroup(user.Id, startDate, endDate)
+                .Where(x => x.IsClosed && (!divideByMeetingType || types.Contains(x.MeetingType))
+                    && (ids.Length == 0 || x.Users.Any(u => u.Id != user.Id && groupUserIds.Contains(u.Id))))
+                .ToList();
             return Json(new
             {
-                Start = startDate.ToString(DateFormat, CultureInfo.InvariantCulture),
-                End = endDate.ToString(DateFormat, CultureInfo.InvariantCulture),
-                Series = series.Select(x => new
+                Start = Day(startDate),
+                End = Day(endDate),
+                Series = types.Select(type => new
                 {
-                    Name = x.Key.HasValue ? GetMeetingTypeName(x.Key.Value) : "All meetings",
-                    MeetingType = x.Key.HasValue ? x.Key.Value.ToString() : null,
-                    Points = x.Value
-                        .GroupBy(m => m.EndDate.Date)
+                    Name = type.HasValue ? type.ToString() : "All meetings",
+                    Points = meetings.Where(x => type == null || x.MeetingType == type)
+                        .GroupBy(x => x.EndDate.Date)
                         .OrderBy(g => g.Key)
-                        .Select(g => new
-                        {
-                            Date = g.Key.ToString(DateFormat, CultureInfo.InvariantCulture),
-                            Ome = Math.Round(g.Average(m => m.OME), 2),
-                            Meetings = g.Count()
-                        })
-                        .ToList()
-                }).ToList(),
-                Benchmark = benchmark,
-                UseTargetLine = useTargetLine,
+                        .Select(g => new { Date = Day(g.Key), Ome = Math.Round(g.Average(x => x.OME), 2), Meetings = g.Count() })
+                }),
+                Benchmark = meetings.Where(x => useBenchmark).Select(x => x.EndDate.Date).Distinct().OrderBy(x => x)
+                    .Select(x => new { Date = Day(x), Ome = Math.Round(MeetingFeedbackRepository.GetBenchmarkForDay(x, x.AddDays(1)), 2) }),
                 TargetLine = useTargetLine ? (double?)targetLine : null
             }, JsonRequestBehavior.AllowGet);
         }
@@ -332,50 +286,32 @@ namespace SYBEVAN.Web.Controllers
         [Authorize]
         public virtual JsonResult GetPeiCharts(long groupId, TimeLine timeLine)
         {
-            var user = FormsAuthenticationHelper.CurrentUser;
-            var userGroup = GetUserGroups(user).FirstOrDefault(x => x.Id == groupId);
-            if (userGroup == null)
-            {
-                return Json(new object[0], JsonRequestBehavior.AllowGet);
-            }
-
             var endDate = DateTime.Now;
-            var startDate = TimeLineHelper.GetStartDate(timeLine, endDate);
-            var feedbacks = GetFeedbacks(GetUserIds(new[] { userGroup }), startDate, endDate);
-
-            var charts = QuestionRepository.GetAllBaseQuestion().Select(question =>
+            var userIds = GetUserIds(GetUserGroups(FormsAuthenticationHelper.CurrentUser).Where(x => x.Id == groupId));
+            var feedbacks = GetFeedbacks(userIds, TimeLineHelper.GetStartDate(timeLine, endDate), endDate);
+            return Json(QuestionRepository.GetAllBaseQuestion().Select(question =>
             {
-                var questionFeedbacks = feedbacks.Where(x => x.Question != null && x.Question.Id == question.Id).ToList();
-                var total = questionFeedbacks.Count;
-                var answers = questionFeedbacks
-                    .GroupBy(x => x.Answer.Id)
-                    .Select(g => new { Answer = g.First().Answer, Count = g.Count() })
-                    .OrderByDescending(x => x.Count)
-                    .ThenBy(x => x.Answer.Id)
-                    .ToList();
-
-                var slices = new List<object>();
-                for (var i = 0; i < answers.Count && i < 2; i++)
-                {
-                    var priority = i == 0 ? PieChartPriority.First : PieChartPriority.Second;
-                    slices.Add(GetPieSlice(answers[i].Answer.AnswerText, answers[i].Count, total, priority));
-                }
-                var rest = answers.Skip(2).ToList();
-                if (rest.Any())
-                {
-                    slices.Add(GetPieSlice(string.Join(", ", rest.Select(x => x.Answer.AnswerText)), rest.Sum(x => x.Count), total, PieChartPriority.Next));
-                }
-
+                var answers = feedbacks.Where(x => x.Question != null && x.Question.Id == question.Id).ToList();
                 return new
                 {
                     QuestionId = question.Id,
                     QuestionText = question.QuestionText,
-                    Total = total,
-                    Slices = slices
+                    Total = answers.Count,
+                    // PieChartPriority: the answer given most, the second, then the rest together
+                    Slices = answers.GroupBy(x => x.Answer.Id)
+                        .OrderByDescending(g => g.Count())
+                        .ThenBy(g => g.Key)
+                        .Select((g, i) => new { Priority = (PieChartPriority)Math.Min(i, 2), g.First().Answer.AnswerText, Count = g.Count() })
+                        .GroupBy(x => x.Priority)
+                        .Select(g => new
+                        {
+                            AnswerText = string.Join(", ", g.Select(x => x.AnswerText)),
+                            Count = g.Sum(x => x.Count),
+                            Percent = Math.Round(100.0 * g.Sum(x => x.Count) / answers.Count, 1),
+                            Priority = g.Key.ToString()
+                        })
                 };
-            }).ToList();
-
-            return Json(charts, JsonRequestBehavior.AllowGet);
+            }), JsonRequestBehavior.AllowGet);
         }
 
         [Authorize]
@@ -393,52 +329,28 @@ namespace SYBEVAN.Web.Controllers
         [Authorize]
         public virtual ActionResult DetailedAnalysisChart()
         {
-            var model = GetChartSettings(FormsAuthenticationHelper.CurrentUser);
-            model.Questions = GetBaseQuestions(null);
-            return PartialView(model);
+            return PartialView(GetDetailedAnalysisModel(null));
         }
 
         [Authorize]
         public virtual ActionResult DetailedAnalysis(long? questionId)
         {
-            var model = GetChartSettings(FormsAuthenticationHelper.CurrentUser);
-            model.Questions = GetBaseQuestions(questionId);
-            return View(model);
+            return View(GetDetailedAnalysisModel(questionId));
         }
 
         [Authorize]
         public virtual JsonResult GetDetailedAnalysisChart(long questionId, string groupIds, TimeLine timeLine)
         {
-            var question = QuestionRepository.GetById(questionId);
-            if (question == null)
-            {
-                return Json(new object[0], JsonRequestBehavior.AllowGet);
-            }
-
             var user = FormsAuthenticationHelper.CurrentUser;
             var ids = ParseIds(groupIds);
-            // no group chosen: the user's own feedback; otherwise the users of the chosen groups (of the user's groups)
-            var userIds = ids.Length > 0
-                ? GetUserIds(GetUserGroups(user).Where(x => ids.Contains(x.Id)))
-                : new HashSet<long> { user.Id };
-
+            // no group chosen: the user's own feedback; otherwise that of the members of the chosen groups (of the user's groups)
+            var userIds = ids.Length > 0 ? GetUserIds(GetUserGroups(user).Where(x => ids.Contains(x.Id))) : new HashSet<long> { user.Id };
             var endDate = DateTime.Now;
-            var startDate = TimeLineHelper.GetStartDate(timeLine, endDate);
-            var feedbacks = GetFeedbacks(userIds, startDate, endDate)
-                .Where(x => x.Question != null && x.Question.Id == question.Id)
-                .ToList();
-
-            var answers = (question.Answers ?? new List<Answer>())
+            var feedbacks = GetFeedbacks(userIds, TimeLineHelper.GetStartDate(timeLine, endDate), endDate);
+            var question = QuestionRepository.GetById(questionId);
+            return Json((question != null ? question.Answers : new List<Answer>())
                 .OrderBy(x => x.Id)
-                .Select(x => new
-                {
-                    AnswerId = x.Id,
-                    AnswerText = x.AnswerText,
-                    Count = feedbacks.Count(f => f.Answer != null && f.Answer.Id == x.Id)
-                })
-                .ToList();
-
-            return Json(answers, JsonRequestBehavior.AllowGet);
+                .Select(x => new { AnswerId = x.Id, x.AnswerText, Count = feedbacks.Count(f => f.Answer.Id == x.Id) }), JsonRequestBehavior.AllowGet);
         }
 
         public virtual ActionResult GoogleGetToken()
@@ -449,20 +361,14 @@ namespace SYBEVAN.Web.Controllers
         [Authorize]
         public virtual ActionResult GoogleAuthComplete(string token)
         {
-            var model = new GoogleAuthCompleteModel { Events = new List<GoogleEventModel>() };
-            var avatarSrc = string.IsNullOrEmpty(token) ? null : GoogleHelper.GetAvatarSrc(token);
-            if (avatarSrc == null)
+            var model = new GoogleAuthCompleteModel { AvatarSrc = GoogleHelper.GetAvatarSrc(token) };
+            if (model.AvatarSrc != null)
             {
-                return View(model);
+                var user = FormsAuthenticationHelper.CurrentUser;
+                user.AvatarSrc = model.AvatarSrc;
+                UserRepository.Save(user);
+                model.Calendar = GoogleHelper.GetCalendarEvents(token);
             }
-
-            var user = FormsAuthenticationHelper.CurrentUser;
-            user.AvatarSrc = avatarSrc;
-            UserRepository.Save(user);
-
-            model.IsTokenAccepted = true;
-            model.AvatarSrc = avatarSrc;
-            model.Events = GetGoogleEvents(token);
             return View(model);
         }
 
@@ -508,7 +414,7 @@ namespace SYBEVAN.Web.Controllers
 
         private static List<UserGroup> GetUserGroups(User user)
         {
-            var userGroups = user.UserGroups != null ? user.UserGroups.ToList() : new List<UserGroup>();
+            var userGroups = user.UserGroups.ToList();
             if (user.WholeEnterpriseUserGroup != null && userGroups.All(x => x.Id != user.WholeEnterpriseUserGroup.Id))
             {
                 userGroups.Add(user.WholeEnterpriseUserGroup);
@@ -518,37 +424,13 @@ namespace SYBEVAN.Web.Controllers
 
         private static HashSet<long> GetUserIds(IEnumerable<UserGroup> userGroups)
         {
-            var userIds = new HashSet<long>();
-            foreach (var userGroup in userGroups)
-            {
-                if (userGroup.Users != null)
-                {
-                    userIds.UnionWith(userGroup.Users.Select(x => x.Id));
-                }
-                if (userGroup.UsersInWholeEnterpriseUserGroup != null)
-                {
-                    userIds.UnionWith(userGroup.UsersInWholeEnterpriseUserGroup.Select(x => x.Id));
-                }
-            }
-            return userIds;
+            return new HashSet<long>(userGroups.SelectMany(x => x.Users.Concat(x.UsersInWholeEnterpriseUserGroup)).Select(x => x.Id));
         }
 
         private static long[] ParseIds(string ids)
         {
-            if (string.IsNullOrWhiteSpace(ids))
-            {
-                return new long[0];
-            }
-            var result = new List<long>();
-            foreach (var part in ids.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                long id;
-                if (long.TryParse(part.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out id) && !result.Contains(id))
-                {
-                    result.Add(id);
-                }
-            }
-            return result.ToArray();
+            long id;
+            return (ids ?? string.Empty).Split(',').Where(x => long.TryParse(x, out id)).Select(long.Parse).Distinct().ToArray();
         }
 
         /// <summary>
@@ -556,107 +438,44 @@ namespace SYBEVAN.Web.Controllers
         /// </summary>
         private List<MeetingFeedback> GetFeedbacks(IEnumerable<long> userIds, DateTime startDate, DateTime endDate)
         {
-            var feedbacks = new List<MeetingFeedback>();
-            foreach (var userId in userIds)
-            {
-                feedbacks.AddRange(MeetingFeedbackRepository.GetDominantMeetingFeedbacks(userId, startDate, endDate));
-            }
-            return feedbacks;
+            return userIds.SelectMany(x => MeetingFeedbackRepository.GetDominantMeetingFeedbacks(x, startDate, endDate)).ToList();
         }
 
-        private static object GetPieSlice(string answerText, int count, int total, PieChartPriority priority)
+        private static string Day(DateTime date)
         {
-            return new
-            {
-                AnswerText = answerText,
-                Count = count,
-                Percent = total > 0 ? Math.Round(100.0 * count / total, 1) : 0,
-                Priority = priority.ToString()
-            };
-        }
-
-        private static string GetMeetingTypeName(MeetingType meetingType)
-        {
-            var item = EnumExtensions.GetDropDown(typeof(MeetingType), meetingType).FirstOrDefault(x => x.Selected);
-            return item != null ? item.Text : meetingType.ToString();
+            return date.ToString(DateFormat, CultureInfo.InvariantCulture);
         }
 
         private static ChartSettingsModel GetChartSettings(User user)
         {
             return new ChartSettingsModel
             {
-                TimeLine = user.TimeLine,
                 TimeLines = EnumExtensions.GetDropDown(typeof(TimeLine), user.TimeLine),
                 UseTargetLine = user.UseTargetLine,
                 TargetLine = user.TargetLine,
                 UseBenchmark = user.UseBenchmark,
                 DivideByTypeOfMeeting = user.DivideByTypeOfMeeting,
-                MeetingTypePreference = user.MeetingTypePreference,
                 MeetingTypes = EnumExtensions.GetDropDown(typeof(MeetingType), user.MeetingTypePreference),
                 Groups = GetUserGroups(user)
                     .Select(x => new SelectListItem
                     {
-                        Value = x.Id.ToString(CultureInfo.InvariantCulture),
+                        Value = x.Id.ToString(),
                         Text = x.Type == UserGroupType.WholeEnterprise ? x.Name + " (whole enterprise)" : x.Name
                     })
                     .ToList()
             };
         }
 
-        private List<SelectListItem> GetBaseQuestions(long? questionId)
+        /// <summary>
+        /// The chart settings with the base questions, questionId selected (none selected: the browser shows the first).
+        /// </summary>
+        private ChartSettingsModel GetDetailedAnalysisModel(long? questionId)
         {
-            var questions = QuestionRepository.GetAllBaseQuestion();
-            var selectedId = questionId.HasValue && questions.Any(x => x.Id == questionId.Value)
-                ? questionId.Value
-                : questions.Select(x => x.Id).FirstOrDefault();
-            return questions
-                .Select(x => new SelectListItem
-                {
-                    Value = x.Id.ToString(CultureInfo.InvariantCulture),
-                    Text = x.QuestionText,
-                    Selected = x.Id == selectedId
-                })
+            var model = GetChartSettings(FormsAuthenticationHelper.CurrentUser);
+            model.Questions = QuestionRepository.GetAllBaseQuestion()
+                .Select(x => new SelectListItem { Value = x.Id.ToString(), Text = x.QuestionText, Selected = x.Id == questionId })
                 .ToList();
+            return model;
         }
-
-        private List<GoogleEventModel> GetGoogleEvents(string token)
-        {
-            var result = new List<GoogleEventModel>();
-            CalendarEvent[] events;
-            try
-            {
-                var calendar = GoogleHelper.GetCalendarEvents(token);
-                events = calendar != null ? calendar.Events : new CalendarEvent[0];
-            }
-            catch (Exception exception)
-            {
-                // CalendarEvents.Events fails on a calendar without items
-                Logger.Error(exception, "Google calendar events could not be read");
-                return result;
-            }
-
-            foreach (var calendarEvent in events)
-            {
-                try
-                {
-                    result.Add(new GoogleEventModel
-                    {
-                        Summary = calendarEvent.Summary,
-                        Start = calendarEvent.Start,
-                        End = calendarEvent.End,
-                        Organizer = calendarEvent.Organizer == null
-                            ? null
-                            : (string.IsNullOrEmpty(calendarEvent.Organizer.DisplayName) ? calendarEvent.Organizer.Email : calendarEvent.Organizer.DisplayName)
-                    });
-                }
-                catch (NullReferenceException)
-                {
-                    // an event without start or end (e.g. an all-day event has "date", not "dateTime")
-                    result.Add(new GoogleEventModel { Summary = calendarEvent.Summary });
-                }
-            }
-            return result;
-        }
-
     }
 }

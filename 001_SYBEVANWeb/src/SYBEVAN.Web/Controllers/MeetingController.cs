@@ -111,7 +111,7 @@ namespace SYBEVAN.Web.Controllers
             meeting.Users.Remove(currentUser);
             if (meeting.Users.Any())
             {
-                if (meeting.Owner.Id == currentUser.Id)
+                if (meeting.Owner != null && meeting.Owner.Id == currentUser.Id)
                 {
                     meeting.Owner = meeting.Users.FirstOrDefault();
                 }

@@ -66,7 +66,7 @@ namespace SYBEVAN.Domain.Repositories
             var ps = this.GetQueryable().FirstOrDefault().PMS.Users;
 
             var test11 = ps.SelectMany(u => u.UserGroups, (u, ug) => new { Name = ug.Name })
-                        .GroupBy(c => c.Name).Select(g => new { CountName = g.Count(p => p.Name != null), g.Key }).Max(x => x.CountName);
+                        .GroupBy(c => c.Name).Select(g => new { CountName = g.Count(p => p.Name != null), g.Key }).Max(x => (int?)x.CountName);
 
             var test1 = ps.GroupBy(x => x.UserGroups.Select(u => u.Name));
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Web.Mvc;
-using SYBEVAN.Domain.Models.Enums;
 
 namespace SYBEVAN.Web.Models.Account
 {
@@ -9,8 +8,6 @@ namespace SYBEVAN.Web.Models.Account
     /// </summary>
     public class ChartSettingsModel
     {
-        public TimeLine TimeLine { get; set; }
-
         public List<SelectListItem> TimeLines { get; set; }
 
         public bool UseTargetLine { get; set; }
@@ -20,8 +17,6 @@ namespace SYBEVAN.Web.Models.Account
         public bool UseBenchmark { get; set; }
 
         public bool DivideByTypeOfMeeting { get; set; }
-
-        public MeetingType MeetingTypePreference { get; set; }
 
         public List<SelectListItem> MeetingTypes { get; set; }
 

@@ -1,13 +1,11 @@
-using System.Collections.Generic;
+using SYBEVAN.Common.GoogleIntegration.DTO;
 
 namespace SYBEVAN.Web.Models.Account
 {
     public class GoogleAuthCompleteModel
     {
-        public bool IsTokenAccepted { get; set; }
-
         public string AvatarSrc { get; set; }
 
-        public List<GoogleEventModel> Events { get; set; }
+        public CalendarEvents Calendar { get; set; }
     }
 }

@@ -20,7 +20,7 @@ namespace SYBEVAN.Domain.Repositories
 
     public User GetUser(string email)
     {
-      return GetQueryable().FirstOrDefault(p => p.Email == email);
+      return GetQueryable().FirstOrDefault(p => p.Email.ToLower() == email.ToLower());
     }
 
     public User SetDefault(User user)
