@@ -20,7 +20,7 @@ done
 sleep 1
 
 dotnet build "$ROOT/SYBEVAN.sln" -nologo -v q
-mkdir -p "$RUN/home" "$RUN/tmp" "$WEB/App_Data/Exchange/mailer@mail.example"
+mkdir -p "$RUN/home" "$RUN/tmp" "$WEB/App_Data/Exchange/mailer@mail.example/Calendar"
 [ -f "$RUN/google-data.json" ] || cp "$ROOT/stubs/GoogleStandIn/google-data.json" "$RUN/google-data.json"
 
 HOME=$RUN/home TMPDIR=$RUN/tmp MONO_IOMAP=all setsid fastcgi-mono-server4 /applications=/:"$WEB" \
