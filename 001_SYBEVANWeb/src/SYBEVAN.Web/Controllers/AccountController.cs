@@ -5,7 +5,6 @@ namespace SYBEVAN.Web.Controllers
     using System.Globalization;
     using System.Linq;
     using System.Web.Mvc;
-    using Core.Logging;
     using Ninject;
     using SYBEVAN.Common;
     using SYBEVAN.Common.Email;
@@ -46,9 +45,6 @@ namespace SYBEVAN.Web.Controllers
         [Inject]
         public IAuthenticationHelper AuthenticationHelper { get; set; }
 
-        [Inject]
-        public ILogger Logger { get; set; }
-
         [HttpGet]
         public virtual ActionResult Login(string returnUrl)
         {
@@ -66,7 +62,7 @@ namespace SYBEVAN.Web.Controllers
             }
 
             var user = UserRepository.GetUser(model.Email);
-            if (user != null && IsPasswordCorrect(user, model.Password))
+            if (user != null && user.Password.Base64Decoding() == model.Password)
             {
                 AuthenticationHelper.Login(user.Email, model.RememberMe);
                 response = new ActionResponse(MessageType.Success, string.Empty, GetReturnUrl(model.ReturnUrl));
@@ -110,15 +106,7 @@ namespace SYBEVAN.Web.Controllers
             UserRepository.Save(user);
 
             AuthenticationHelper.Login(user.Email, false);
-            try
-            {
-                EmailHelper.SendSignUpFree(user);
-            }
-            catch (Exception exception)
-            {
-                // the account exists and the user is signed in: a failed welcome mail must not undo that
-                Logger.Error(exception, "SignUpFree mail to " + user.Email + " failed");
-            }
+            EmailHelper.SendSignUpFree(user);
 
             if (IsLocalReturnUrl(model.ReturnUrl))
             {
@@ -153,16 +141,7 @@ namespace SYBEVAN.Web.Controllers
                 var newPassword = WordGenerator.GeneratePassword();
                 user.Password = Base64Decoder.Base64Encoding(newPassword);
                 UserRepository.Save(user);
-                try
-                {
-                    EmailHelper.SendNewPassword(user, newPassword);
-                }
-                catch (Exception exception)
-                {
-                    Logger.Error(exception, "NewPassword mail to " + user.Email + " failed");
-                    ModelState.AddModelError(string.Empty, Messages.ErrorMessage);
-                    return View(model);
-                }
+                EmailHelper.SendNewPassword(user, newPassword);
                 ViewBag.Message = "A new password has been sent to " + user.Email + ".";
             }
             return View(model);
@@ -386,22 +365,6 @@ namespace SYBEVAN.Web.Controllers
         private string GetReturnUrl(string returnUrl)
         {
             return IsLocalReturnUrl(returnUrl) ? returnUrl : Url.Action(ActionNames.Dashboard, Name);
-        }
-
-        private static bool IsPasswordCorrect(User user, string password)
-        {
-            if (string.IsNullOrEmpty(user.Password))
-            {
-                return false;
-            }
-            try
-            {
-                return Base64Decoder.Base64Decoding(user.Password) == password;
-            }
-            catch (FormatException)
-            {
-                return false;
-            }
         }
 
         private void RemoveFromModelState(IEnumerable<string> keys)
