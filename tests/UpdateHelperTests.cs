@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using SYBEVAN.Common;
+using SYBEVAN.Common.OutlookIntegration;
 using SYBEVAN.Domain.Models.Entities;
 using SYBEVAN.Domain.Models.Enums;
 using SYBEVAN.Domain.Repositories.Interfaces;
@@ -41,6 +42,15 @@ namespace SYBEVAN.Tests
                 + "<Location>Room 1</Location><Organizer Address=\"" + organizer + "\" Name=\"Organizer\" /><RequiredAttendees>"
                 + string.Concat(attendees.Select(x => "<Attendee Address=\"" + x + "\" Name=\"" + x + "\" />"))
                 + "</RequiredAttendees></Appointment>");
+        }
+
+        [Fact]
+        public void A_mailbox_the_Exchange_stand_in_does_not_have_fails_to_log_in_and_gives_no_meetings()
+        {
+            var client = new OutlookApiClient();
+
+            Assert.False(client.Login("nobody@" + LibraryData.NewDomain(), "secret"));
+            Assert.Null(client.GetMeetings());
         }
 
         [Fact]
