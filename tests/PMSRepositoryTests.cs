@@ -95,6 +95,10 @@ namespace SYBEVAN.Tests
 
             Assert.True(pms.IsInternal(new PMS { Users = new List<User> { user, colleague } }, user));
             Assert.False(pms.IsInternal(new PMS { Users = new List<User> { user, stranger } }, user));
+            // a user without a whole-enterprise group (the column is nullable) is nobody's colleague
+            var loner = new User { Email = "loner@" + domain };
+            Assert.True(pms.IsInternal(new PMS { Users = new List<User> { user, colleague, Register(domain, "third"), loner } }, user));
+            Assert.False(pms.IsInternal(new PMS { Users = new List<User> { user, colleague } }, loner));
         }
 
         [Fact]

@@ -14,7 +14,7 @@ namespace Core.Logging
 
         public void Error(Exception exception, string message)
         {
-            Console.Error.WriteLine("{0:u} ERROR {1} {2}", DateTime.Now, message, exception);
+            Console.Error.WriteLine("{0:u} ERROR {1} {2}", DateTime.UtcNow, message, exception);
         }
     }
 }

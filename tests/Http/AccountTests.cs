@@ -113,16 +113,23 @@ namespace SYBEVAN.Tests.Http
         }
 
         [Fact]
-        public void ForgotPassword_UnknownEmailRefused_KnownGetsNewPasswordByMail()
+        public void ForgotPassword_MailsALink_WhichOnceMailsANewPassword()
         {
             var email = SiteClient.NewEmail("acc-forgot.example");
             new SiteClient().Register(email);
             var client = new SiteClient();
-            Assert.Contains("User with entered email doesn't exist in the system.", Form(client, "/Account/ForgotPassword", "Email", "x" + email));
-            Assert.Contains("A new password has been sent to " + email, Form(client, "/Account/ForgotPassword", "Email", email));
+            // the same answer for an unknown e-mail, which gets no mail
+            Assert.Contains("If x" + email + " is registered, a link", Form(client, "/Account/ForgotPassword", "Email", "x" + email));
+            Assert.Empty(SiteClient.Mails("x" + email));
+            Assert.Contains("If " + email + " is registered, a link", Form(client, "/Account/ForgotPassword", "Email", email));
+            Assert.True(LogsIn(email, SiteClient.Password));
+            var link = Regex.Match(SiteClient.Mails(email).Last(), "http://[^\"]*/Account/ForgotPassword\\?[^\"]*").Value;
+            Assert.Contains("A new password has been sent to " + email, WebUtility.HtmlDecode(client.Page(link)));
             var password = Regex.Match(SiteClient.Mails(email).Last(), "<strong>([a-z]+)</strong>").Groups[1].Value;
             Assert.True(LogsIn(email, password));
             Assert.False(LogsIn(email, SiteClient.Password));
+            Assert.Contains("this link is not valid any more", client.Page(link));
+            Assert.True(LogsIn(email, password));
         }
 
         [Fact]

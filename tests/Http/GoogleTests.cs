@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
+using SYBEVAN.Common.GoogleIntegration;
 using Xunit;
 
 namespace SYBEVAN.Tests.Http
@@ -23,14 +24,14 @@ namespace SYBEVAN.Tests.Http
             var data = (Dictionary<string, object>)serializer.DeserializeObject(File.ReadAllText(file));
             Func<string, string, object> calendarEvent = (status, summary) => new Dictionary<string, object>
             {
-                { "status", status }, { "summary", summary + tag },
+                { "id", status + tag }, { "status", status }, { "summary", summary + tag },
                 { "creator", new { email, displayName = "Gil" } }, { "organizer", new { email, displayName = "Gil" } },
                 { "start", "2030-01-02T10:00:00Z" }, { "end", "2030-01-02T11:00:00Z" }, { "attendees", new object[0] }
             };
             var account = new Dictionary<string, object>
             {
                 { "id", tag }, { "email", email }, { "name", "Gil Ray" }, { "picture", "https://pics.example/" + tag + ".png" },
-                { "locale", "en" }, { "events", new[] { calendarEvent("confirmed", "Plan "), calendarEvent("cancelled", "Gone ") } }
+                { "locale", "en" }, { "events", new[] { calendarEvent("confirmed", "Plän "), calendarEvent("cancelled", "Gone ") } }
             };
             data["accounts"] = ((object[])data["accounts"]).Cast<Dictionary<string, object>>()
                 .Where(a => !((string)a["email"]).EndsWith("@" + Domain)).Concat(new[] { account }).ToArray();
@@ -54,10 +55,15 @@ namespace SYBEVAN.Tests.Http
             Assert.Contains("get('access_token')", script);
             Assert.Contains("/Account/GoogleAuthComplete?token=", script);
 
-            var page = site.Page("/Account/GoogleAuthComplete?token=" + Regex.Match(location, "access_token=(\\w+)").Groups[1].Value);
+            var token = Regex.Match(location, "access_token=(\\w+)").Groups[1].Value;
+            var page = WebUtility.HtmlDecode(site.Page("/Account/GoogleAuthComplete?token=" + token));
             Assert.Equal("https://pics.example/" + tag + ".png", SiteClient.Sql("SELECT AvatarSrc FROM User WHERE Email=@p0", email));
-            Assert.Contains("Plan " + tag, page);
+            Assert.Contains("Plän " + tag, page);
             Assert.DoesNotContain("Gone " + tag, page);
+            // one event by its id; the setting points at the stand-in, as the site's Web.config does (Mono's settings
+            // provider reads the runner's config file, not the tests')
+            SYBEVAN.Common.Properties.Settings.Default["GoogleApiUrlEventPatern"] = "http://127.0.0.1:8096/calendar/v3/calendars/{0}/events/{2}?access_token={1}";
+            Assert.Equal("Gone " + tag, new GoogleApiClient().GetCalendarEvent(email, "cancelled" + tag, token).Summary);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using Xunit;
 
 namespace SYBEVAN.Tests.Http
@@ -10,6 +11,7 @@ namespace SYBEVAN.Tests.Http
     public class MeetingSurveyTests
     {
         private const string List = "/Meeting/AvailableMeetingSurveyList";
+        private const string Token = "__RequestVerificationToken";
 
         // n registered users of the domain, the first an admin
         private static SiteClient[] Users(string domain, int n, out string[] emails)
@@ -107,12 +109,13 @@ namespace SYBEVAN.Tests.Http
             var baseId = Question(admin, "BaseQuestion");
             Assert.Contains("<li>Yes (Negative)</li>", admin.Page("/Questions/AddAnswer?questionId=" + baseId));
             var answer = Answer(baseId, "Yes");
-            Assert.Equal("\"+\"", admin.Page("/Questions/EditQuestion?id=" + omeId + "&newText=Q" + omeId));
-            Assert.Equal("\"+\"", admin.Page("/Questions/EditAnswer?id=" + answer + "&newText=Goals&answerType=Indifferent"));
+            Func<string, string> post = action => admin.Page(admin.Post("/Questions/" + action, Token, SiteClient.FormToken(admin.Page("/Questions/QuestionList"))));
+            Assert.Equal("\"+\"", post("EditQuestion?id=" + omeId + "&newText=Q" + omeId));
+            Assert.Equal("\"+\"", post("EditAnswer?id=" + answer + "&newText=Goals&answerType=Indifferent"));
             Assert.Contains(">Q" + omeId + " (OME)<", admin.Page("/Questions/QuestionList"));
             Assert.Equal("Goals2", SiteClient.Sql("SELECT AnswerText || AnswerStyleType FROM Answer WHERE Id = @p0", answer));
-            Assert.Equal("\"+\"", admin.Page("/Questions/DeleteAnswer?id=" + answer));
-            Assert.Equal("\"+\"", admin.Page("/Questions/DeleteQuestion?id=" + omeId));
+            Assert.Equal("\"+\"", post("DeleteAnswer?id=" + answer));
+            Assert.Equal("\"+\"", post("DeleteQuestion?id=" + omeId));
             Assert.Null(SiteClient.Sql("SELECT Id FROM Answer WHERE Question_Id IN (@p0, @p1)", omeId, baseId));
         }
 
@@ -122,10 +125,28 @@ namespace SYBEVAN.Tests.Http
             string[] e;
             var c = Users("mq-refuse.example", 2, out e);
             Assert.EndsWith("/Error/AccessDenied", Location(c[1].Get("/Questions/QuestionList")));
+            var question = Question(c[0], "BaseQuestion");
+            var answer = Answer(question, "Yes");
+            // c[1] with a token of its own, from the list page while it was an admin
+            SiteClient.Sql("UPDATE User SET AccountType = 3 WHERE Email = @p0", e[1]);
+            var token = SiteClient.FormToken(c[1].Page("/Questions/QuestionList"));
+            SiteClient.Sql("UPDATE User SET AccountType = 1 WHERE Email = @p0", e[1]);
             foreach (var action in new[] { "DeleteQuestion", "DeleteAnswer", "EditQuestion", "EditAnswer" })
             {
-                Assert.Equal("\"-\"", c[0].Page("/Questions/" + action + "?id=0&newText=x&answerType=Positive"));
+                var id = action.EndsWith("Question") ? question.ToString() : answer;
+                var query = "/Questions/" + action + "?newText=x&answerType=Positive&id=";
+                Assert.Equal("\"-\"", c[0].Page(c[0].Post(query + "0", Token, SiteClient.FormToken(c[0].Page("/Questions/QuestionList")))));
+                Assert.Equal("\"-\"", c[1].Page(c[1].Post(query + id, Token, token)));
+                // a plain request (a link or another site's form) is refused: no GET, no POST without the token
+                Assert.Equal(HttpStatusCode.NotFound, c[0].Get(query + id).StatusCode);
+                Assert.Equal(HttpStatusCode.InternalServerError, c[0].Post(query + id).StatusCode);
             }
+            Assert.Equal("Yes", SiteClient.Sql("SELECT AnswerText FROM Answer WHERE Id = @p0", answer));
+            Assert.StartsWith("BaseQuestion", (string)SiteClient.Sql("SELECT QuestionText FROM Question WHERE Id = @p0", question));
+            Assert.EndsWith("/Error/AccessDenied", Location(c[1].Post("/Questions/AddQuestion", "QuestionText", "NotAdmin" + e[1], "Type", "OME")));
+            Assert.EndsWith("/Error/AccessDenied", Location(c[1].Post("/Questions/AddAnswer", "Question.Id", question.ToString(), "AnswerText", "No", "AnswerStyleType", "Negative")));
+            Assert.Equal(0L, SiteClient.Sql("SELECT COUNT(*) FROM Question WHERE QuestionText = @p0", "NotAdmin" + e[1]));
+            Assert.Equal(1L, SiteClient.Sql("SELECT COUNT(*) FROM Answer WHERE Question_Id = @p0", question));
         }
 
         [Fact]
@@ -204,7 +225,12 @@ namespace SYBEVAN.Tests.Http
             var uid = Guid.NewGuid().ToString("N");
             var id = Import(uid, 1, e[0], e[1], e[2]);
             var ownerless = Import(uid + "o", 1, SiteClient.NewEmail("mq-partner.example"), e[1], e[2]);
-            Func<int, long, string> absent = (i, pms) => Location(c[i].Get("/Meeting/DidntVisitMeeting?pmsId=" + pms));
+            Func<int, long, string> absent = (i, pms) => Location(c[i].Post("/Meeting/DidntVisitMeeting?pmsId=" + pms, Token, SiteClient.FormToken(c[i].Page(List))));
+            // a plain request (a link or another site's form) changes nothing: no GET, no POST without the token
+            Assert.Equal(HttpStatusCode.NotFound, c[1].Get("/Meeting/DidntVisitMeeting?pmsId=" + id).StatusCode);
+            Assert.Equal(HttpStatusCode.InternalServerError, c[1].Post("/Meeting/DidntVisitMeeting?pmsId=" + id).StatusCode);
+            Assert.Equal(3, Attendees(id));
+            Assert.Contains("action=\"/Meeting/DidntVisitMeeting?pmsId=" + id + "\"", c[1].Page(List));
             Assert.EndsWith(List, absent(1, id));
             Assert.Equal(2, Attendees(id));
             Assert.Equal(UserId(e[0]), Owner(id));

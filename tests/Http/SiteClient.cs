@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 
 namespace SYBEVAN.Tests.Http
 {
@@ -92,6 +93,12 @@ namespace SYBEVAN.Tests.Http
         public string Login(string email, string password = Password)
         {
             return Post("/Account/Login", "Email", email, "Password", password).Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>The anti-forgery field of the page (with the cookie this client got with it).</summary>
+        public static string FormToken(string page)
+        {
+            return Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
         /// <summary>The mails in the mailbox's Inbox, oldest first.</summary>

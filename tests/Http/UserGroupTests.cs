@@ -42,9 +42,7 @@ namespace SYBEVAN.Tests.Http
         {
             var a = NewUser(SiteClient.NewEmail("ug-create.example"));
             Assert.Contains("name=\"Name\"", a.Page("/UserGroup/Create", true));
-            var notAjax = a.Get("/UserGroup/Create").Headers.Location.OriginalString;
-            Assert.StartsWith(SiteClient.BaseUrl + "/", notAjax);
-            Assert.EndsWith("/Error/NotFound", notAjax);
+            Assert.Equal("/Error/NotFound", a.Get("/UserGroup/Create").Headers.Location.OriginalString);
             var name = "Crew" + Guid.NewGuid().ToString("N");
             NewGroup(a, name);
             Assert.Contains(name + "</td>", a.Page("/UserGroup/MyUserGroups"));
@@ -67,8 +65,16 @@ namespace SYBEVAN.Tests.Http
             Assert.Contains(name, mail);
             var link = Link(emailB, "InviteColleagueConfirm");
             Assert.StartsWith(SiteClient.BaseUrl + "/UserGroup/InviteColleagueConfirm?token=", link);
-            Assert.Contains("Join group " + name, b.Page(link));
-            Assert.Contains("\"IsSuccess\":true", Text(b.Post("/UserGroup/InviteColleagueConfirm", "userGroupId", id.ToString())));
+            var page = b.Page(link);
+            Assert.Contains("Join group " + name, page);
+            // the join is posted with the link's token; without it it is refused
+            var token = Regex.Match(link, "token=([^&]*)").Groups[1].Value;
+            var email = Uri.UnescapeDataString(Regex.Match(link, "email=([^&]*)").Groups[1].Value);
+            Assert.Contains("not been invited to this group", Text(b.Post("/UserGroup/InviteColleagueConfirm", "userGroupId", id.ToString(), "email", email)));
+            Assert.DoesNotContain(name + "</td>", b.Page("/UserGroup/MyUserGroups"));
+            Assert.Contains("data-token=\"" + token + "\"", page);
+            Assert.Contains("\"IsSuccess\":true", Text(b.Post("/UserGroup/InviteColleagueConfirm", "userGroupId", id.ToString(),
+                "token", token, "email", email)));
             Assert.Contains(name + "</td>", b.Page("/UserGroup/MyUserGroups"));
             Assert.Contains("already in this group", b.Page(link));
         }
@@ -80,6 +86,8 @@ namespace SYBEVAN.Tests.Http
             var a = NewUser(SiteClient.NewEmail("ug-refuse.example"));
             var b = NewUser(emailB);
             var id = NewGroup(a, "Ref" + Guid.NewGuid().ToString("N")).ToString();
+            Assert.Contains("a member of this user group", Text(b.Post("/UserGroup/InviteColleague", "UserGroupId", id, "Emails", emailB)));
+            Assert.Empty(SiteClient.Mails(emailB).Where(x => x.Contains("InviteColleagueConfirm")));
             Assert.Contains("your colleague. Enter another user", Text(a.Post("/UserGroup/InviteColleague", "UserGroupId", id,
                 "Emails", emailB + ", " + SiteClient.NewEmail("elsewhere.example"))));
             a.Post("/UserGroup/InviteColleague", "UserGroupId", id, "Emails", emailB);
@@ -115,6 +123,9 @@ namespace SYBEVAN.Tests.Http
             Assert.Contains("your email", Text(b.Post("/UserGroup/GetUserGroupByUserEmail", "ColeagueEmail", emailB)));
             Assert.Contains("exist in the system", Text(b.Post("/UserGroup/GetUserGroupByUserEmail", "ColeagueEmail",
                 SiteClient.NewEmail("ug-request.example"))));
+            // the request goes to a member of the group only: not to the requester itself
+            Assert.Contains("a member of this group", b.Page("/UserGroup/RequestInvite?id=" + id + "&emailTo=" + Uri.EscapeDataString(emailB), true));
+            Assert.Empty(SiteClient.Mails(emailB).Where(x => x.Contains("AcceptRequest")));
             Assert.Contains("request has been sent", b.Page("/UserGroup/RequestInvite?id=" + id + "&emailTo=" + Uri.EscapeDataString(emailA), true));
             var link = Link(emailA, "AcceptRequest");
             Assert.StartsWith(SiteClient.BaseUrl + "/UserGroup/AcceptRequest?token=", link);
@@ -148,6 +159,7 @@ namespace SYBEVAN.Tests.Http
             Assert.Equal("0", UserValue(email, "ShowWholeEnterpriseAnalytics"));
             Assert.Equal("1", UserValue(email, "ShowAnalyticsForAllUserGroups"));
 
+            Assert.EndsWith("/User/UserSettings", a.Get("/User/ResetToDefault?returnUrl=http%3A%2F%2Felsewhere.example%2F").Headers.Location.OriginalString);
             var reset = a.Get("/User/ResetToDefault?returnUrl=%2FUser%2FUserSettings");
             Assert.EndsWith("/User/UserSettings", reset.Headers.Location.OriginalString);
             Assert.Equal("3|0|0|1|1|1", string.Join("|", new[] { "TimeLine", "UseTargetLine", "TargetLine", "UseBenchmark", "MeetingTypePreference", "ReceivePMS" }

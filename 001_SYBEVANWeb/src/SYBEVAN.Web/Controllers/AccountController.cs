@@ -121,8 +121,24 @@ namespace SYBEVAN.Web.Controllers
         }
 
         [HttpGet]
-        public virtual ActionResult ForgotPassword()
+        public virtual ActionResult ForgotPassword(string email, string token)
         {
+            if (token != null)
+            {
+                var user = UserRepository.GetUser(email);
+                if (user != null && SecurityTokenHelper.VerifyTokenToResetPassword(user.Email, user.Password, token))
+                {
+                    var newPassword = WordGenerator.GeneratePassword();
+                    user.Password = Base64Decoder.Base64Encoding(newPassword);
+                    UserRepository.Save(user);
+                    EmailHelper.SendNewPassword(user, newPassword);
+                    ViewBag.Message = "A new password has been sent to " + user.Email + ".";
+                }
+                else
+                {
+                    ModelState.AddModelError(string.Empty, "Sorry, this link is not valid any more.");
+                }
+            }
             return View(new ForgotPasswordModel());
         }
 
@@ -132,17 +148,11 @@ namespace SYBEVAN.Web.Controllers
             if (ModelState.IsValid)
             {
                 var user = UserRepository.GetUser(model.Email);
-                if (user == null)
+                if (user != null)
                 {
-                    ModelState.AddModelError("Email", Messages.EmailNotExistsErrorMessage);
-                    return View(model);
+                    EmailHelper.SendResetPassword(user);
                 }
-
-                var newPassword = WordGenerator.GeneratePassword();
-                user.Password = Base64Decoder.Base64Encoding(newPassword);
-                UserRepository.Save(user);
-                EmailHelper.SendNewPassword(user, newPassword);
-                ViewBag.Message = "A new password has been sent to " + user.Email + ".";
+                ViewBag.Message = "If " + model.Email + " is registered, a link to get a new password has been sent to it.";
             }
             return View(model);
         }

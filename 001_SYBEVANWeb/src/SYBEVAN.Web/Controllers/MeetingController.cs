@@ -104,6 +104,8 @@ namespace SYBEVAN.Web.Controllers
             return RedirectToAction(MVC.Account.Dashboard());
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public virtual ActionResult DidntVisitMeeting(long pmsId)
         {
             var currentUser = FormsAuthenticationHelper.CurrentUser;

@@ -68,8 +68,10 @@ namespace SYBEVAN.Web.Controllers {
         }
 
         [System.Web.Mvc.NonActionAttribute]
-        public override System.Web.Mvc.ActionResult ForgotPassword() {
+        public override System.Web.Mvc.ActionResult ForgotPassword(string email, string token) {
             T4MVC_System_Web_Mvc_ActionResult callInfo = new T4MVC_System_Web_Mvc_ActionResult(Area, Name, ActionNames.ForgotPassword);
+            ModelUnbinderHelpers.AddRouteValues(callInfo.RouteValueDictionary, "email", email);
+            ModelUnbinderHelpers.AddRouteValues(callInfo.RouteValueDictionary, "token", token);
             return callInfo;
         }
 

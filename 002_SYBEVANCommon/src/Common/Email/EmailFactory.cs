@@ -32,7 +32,7 @@ namespace SYBEVAN.Common.Email
             {
                 var propName = propertyInfo.Name;
                 var propValue = propertyInfo.GetValue(emailModel);
-                mailTemplate = mailTemplate.Replace("${"+propName+"}", propValue.ToString());
+                mailTemplate = mailTemplate.Replace("${"+propName+"}", Convert.ToString(propValue));
             }
             return mailTemplate;
         }

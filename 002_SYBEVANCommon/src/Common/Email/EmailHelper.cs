@@ -14,6 +14,7 @@ namespace SYBEVAN.Common.Email
     {
         public static string UrlWebsite = Properties.Settings.Default.UrlWebsite;
         public static string AcceptRequestToGroupLink = UrlWebsite + Properties.Settings.Default.AcceptRequestToGroupLink;
+        public static string ResetPasswordLink = UrlWebsite + Properties.Settings.Default.ResetPasswordLink;
         public static string InviteToGroupLink = UrlWebsite + Properties.Settings.Default.InviteToGroupLink;
         public static string MyUserGroupsLink = UrlWebsite + Properties.Settings.Default.MyUserGroupsLink;
         public static string SupportLink = UrlWebsite + Properties.Settings.Default.SupportLink;
@@ -108,6 +109,17 @@ namespace SYBEVAN.Common.Email
 
             string emailBody = EmailFactory.GenerateEmailBody(emailModel);
             SendEmail(emailTo, Properties.Settings.Default.EmailSubjectRequestToUserGroup, emailBody);
+        }
+
+        public static void SendResetPassword(User user)
+        {
+            string token = Extensions.SecurityTokenHelper.GenerateTokenToResetPassword(user.Email, user.Password);
+            var emailModel = new Model.ResetPassword(HttpUtility.HtmlEncode(user.FirstName)
+                , string.Format(ResetPasswordLink, Uri.EscapeDataString(user.Email), token), UrlWebsite, SupportLink
+                , StringExtensions.ToAbsoluteUrl("~/Content/images/logo.png"));
+
+            string emailBody = EmailFactory.GenerateEmailBody(emailModel);
+            SendEmail(user.Email, Properties.Settings.Default.EmailSubjectResetPassword, emailBody);
         }
 
         public static void SendNewPassword(User user, string newPassword)

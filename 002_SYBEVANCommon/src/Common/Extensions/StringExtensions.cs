@@ -55,7 +55,7 @@ namespace SYBEVAN.Common.Extensions
             var result = true;
             foreach (string value in emails)
             {
-                if (!string.Equals(mainDomain, GetDomain(value)))
+                if (!string.Equals(mainDomain, GetDomain(value), StringComparison.OrdinalIgnoreCase))
                 {
                     result = false;
                     break;
@@ -67,7 +67,7 @@ namespace SYBEVAN.Common.Extensions
         public static bool CheckIfAllEmailAreInDomain(this string email, string sampleEmail)
         {
             var mainDomain = GetDomain(sampleEmail);
-            return string.Equals(mainDomain, GetDomain(email));
+            return string.Equals(mainDomain, GetDomain(email), StringComparison.OrdinalIgnoreCase);
         }
 
         public static string ToAbsoluteUrl(string relativeUrl)

@@ -33,7 +33,7 @@ namespace SYBEVAN.Common.GoogleIntegration
 
         public CalendarEvent GetCalendarEvent(string email, string eventId, string token)
         {
-            var urlPatern = Properties.Settings.Default.GoogleApiUrlEventsPatern;
+            var urlPatern = Properties.Settings.Default.GoogleApiUrlEventPatern;
             var url = string.Format(urlPatern, email, token, eventId);
             var response = webCaller.Get(new Uri(url));
             if (response == null) return null;

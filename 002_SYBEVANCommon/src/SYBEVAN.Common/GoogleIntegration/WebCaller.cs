@@ -33,7 +33,7 @@ namespace SYBEVAN.Common.GoogleIntegration
                 {
                     if (webResponse == null) return null;
 
-                    var encoding = Encoding.GetEncoding(1252);
+                    var encoding = Encoding.UTF8;
                     var response = webResponse.GetResponseStream();
                     if (response == null) return null;
                     using (var reader = new StreamReader(response, encoding)) return reader.ReadToEnd();

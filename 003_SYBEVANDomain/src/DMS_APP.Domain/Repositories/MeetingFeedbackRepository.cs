@@ -63,7 +63,8 @@ namespace SYBEVAN.Domain.Repositories
 
             var userGroupsPerFeedback = userGroupFilter.Select(mf => mf.PMS.Users.Select(u => u.UserGroups.Select(ug => ug)));
                                     
-            var ps = this.GetQueryable().FirstOrDefault().PMS.Users;
+            var first = this.GetQueryable().FirstOrDefault();
+            var ps = first != null ? first.PMS.Users : new List<User>();
 
             var test11 = ps.SelectMany(u => u.UserGroups, (u, ug) => new { Name = ug.Name })
                         .GroupBy(c => c.Name).Select(g => new { CountName = g.Count(p => p.Name != null), g.Key }).Max(x => (int?)x.CountName);

@@ -46,6 +46,7 @@ namespace SYBEVAN.Domain.Migrations
             AddColumn("dbo.PMSs", "Owner_Id", c => c.Long());
             AddForeignKey("dbo.PMSs", "Owner_Id", "dbo.Users", "Id");
             CreateIndex("dbo.PMSs", "Owner_Id");
+            Sql("INSERT INTO UserPMS (User_Id, PMS_Id) SELECT User_Id, PMS_Id FROM PMSUser");
             DropTable("dbo.PMSUser");
         }
         

@@ -59,10 +59,12 @@ namespace SYBEVAN.Web.Controllers
         }
 
         [NonAction]
-        public override System.Web.Mvc.JsonResult InviteColleagueConfirm(long userGroupId)
+        public override System.Web.Mvc.JsonResult InviteColleagueConfirm(long userGroupId, string token, string email)
         {
             var callInfo = new T4MVC_System_Web_Mvc_JsonResult(Area, Name, ActionNames.InviteColleagueConfirm);
             ModelUnbinderHelpers.AddRouteValues(callInfo.RouteValueDictionary, "userGroupId", userGroupId);
+            ModelUnbinderHelpers.AddRouteValues(callInfo.RouteValueDictionary, "token", token);
+            ModelUnbinderHelpers.AddRouteValues(callInfo.RouteValueDictionary, "email", email);
             return callInfo;
         }
 

@@ -5,7 +5,7 @@ namespace SYBEVAN.Common.Web.Attributes
 {
     public class AjaxOnlyAttribute : ActionFilterAttribute
     {
-        public static string AppUrl = "http://" + HttpContext.Current.Request.Url.Authority + HttpContext.Current.Request.ApplicationPath;
+        public static string AppUrl { get { return HttpContext.Current.Request.ApplicationPath.TrimEnd('/'); } }
 
         public override void OnActionExecuting(ActionExecutingContext filterContext)
         {

@@ -13,6 +13,8 @@ namespace SYBEVAN.Common.Extensions
 
         private const string InviteTokenPurpose = "SYBEVAN.UserGroup.InviteToken";
 
+        private const string ResetPasswordTokenPurpose = "SYBEVAN.Account.ResetPasswordToken";
+
         public static string GenerateTokenToInvite(string email, long userGroupId)
         {
             var raw = Salt + userGroupId + email;
@@ -52,6 +54,26 @@ namespace SYBEVAN.Common.Extensions
             }
 
             return false;
+        }
+
+        // bound to the stored password: the link serves once, until the password changes
+        public static string GenerateTokenToResetPassword(string email, string password)
+        {
+            var protectedBytes = MachineKey.Protect(Encoding.UTF8.GetBytes(Salt + email + password), ResetPasswordTokenPurpose);
+            return HttpServerUtility.UrlTokenEncode(protectedBytes);
+        }
+
+        public static bool VerifyTokenToResetPassword(string email, string password, string token)
+        {
+            try
+            {
+                var bytes = MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(token), ResetPasswordTokenPurpose);
+                return bytes != null && Salt + email + password == Encoding.UTF8.GetString(bytes);
+            }
+            catch (Exception e) when (e is CryptographicException || e is FormatException || e is ArgumentException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -51,6 +51,15 @@ namespace SYBEVAN.Common.Properties {
             }
         }
         
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.googleapis.com/calendar/v3/calendars/{0}/events/{2}?access_token={1}")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string GoogleApiUrlEventPatern {
+            get {
+                return ((string)(this["GoogleApiUrlEventPatern"]));
+            }
+        }
+        
         [global::System.Configuration.DefaultSettingValueAttribute("https://www.googleapis.com/oauth2/v1/userinfo?access_token={0}")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
@@ -134,6 +143,15 @@ namespace SYBEVAN.Common.Properties {
             }
         }
         
+        [global::System.Configuration.DefaultSettingValueAttribute("ShorterBetterMeetings. Reset Password.")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string EmailSubjectResetPassword {
+            get {
+                return ((string)(this["EmailSubjectResetPassword"]));
+            }
+        }
+        
         [global::System.Configuration.DefaultSettingValueAttribute("You have been invited by a colleague to start spending less time in meetings. Co" +
             "llaborate and significantly reduce time spent in meetings.")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -159,6 +177,15 @@ namespace SYBEVAN.Common.Properties {
         public string AcceptRequestToGroupLink {
             get {
                 return ((string)(this["AcceptRequestToGroupLink"]));
+            }
+        }
+        
+        [global::System.Configuration.DefaultSettingValueAttribute("/Account/ForgotPassword?email={0}&token={1}")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        public string ResetPasswordLink {
+            get {
+                return ((string)(this["ResetPasswordLink"]));
             }
         }
         

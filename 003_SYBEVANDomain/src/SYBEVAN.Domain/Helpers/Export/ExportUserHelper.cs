@@ -14,10 +14,15 @@ namespace SYBEVAN.Domain.Helpers.Export
 
             foreach (var user in listUsers)
             {
-                csvEmailStringLine.AppendFormat("{0},{1},{2}\n", user.Email, user.FirstName, user.LastName);
+                csvEmailStringLine.AppendFormat("{0},{1},{2}\n", CsvField(user.Email), CsvField(user.FirstName), CsvField(user.LastName));
             }
 
             return csvEmailStringLine.ToString();
+        }
+
+        private static string CsvField(string value)
+        {
+            return value != null && value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) >= 0 ? "\"" + value.Replace("\"", "\"\"") + "\"" : value;
         }
     }
 }

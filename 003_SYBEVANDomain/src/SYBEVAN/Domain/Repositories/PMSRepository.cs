@@ -80,7 +80,8 @@ namespace SYBEVAN.Domain.Repositories
     {
       var internalPercent = SiteSettingsRepository.GetSiteSettings().PercentForInternal;
 
-      int userFromWholeGroup = pms.Users.Count(x => x.WholeEnterpriseUserGroup.Id == user.WholeEnterpriseUserGroup.Id);
+      int userFromWholeGroup = pms.Users.Count(x => x.WholeEnterpriseUserGroup != null && user.WholeEnterpriseUserGroup != null
+        && x.WholeEnterpriseUserGroup.Id == user.WholeEnterpriseUserGroup.Id);
       int totalUsers = pms.Users.Count();
       return internalPercent / 100 < (double)userFromWholeGroup / (double)totalUsers;
     }

@@ -29,10 +29,12 @@ namespace SYBEVAN.Web.Controllers
             return View(model);
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public virtual JsonResult DeleteQuestion(long id)
         {
             var question = QuestionRepository.GetById(id);
-            if (question == null)
+            if (question == null || FormsAuthenticationHelper.CurrentUser.AccountType != AccountType.Admin)
             {
                 return new JsonResult
                 {
@@ -51,10 +53,12 @@ namespace SYBEVAN.Web.Controllers
             };
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public virtual JsonResult DeleteAnswer(long id)
         {
             var answer = AnswerRepository.GetById(id);
-            if (answer == null)
+            if (answer == null || FormsAuthenticationHelper.CurrentUser.AccountType != AccountType.Admin)
             {
                 return new JsonResult
                 {
@@ -73,10 +77,12 @@ namespace SYBEVAN.Web.Controllers
             };
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public virtual JsonResult EditQuestion(long id, string newText)
         {
             var question = QuestionRepository.GetById(id);
-            if (question == null)
+            if (question == null || FormsAuthenticationHelper.CurrentUser.AccountType != AccountType.Admin)
             {
                 return new JsonResult
                 {
@@ -96,10 +102,12 @@ namespace SYBEVAN.Web.Controllers
             };
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public virtual JsonResult EditAnswer(long id, string newText, AnswerStyleType answerType)
         {
             var answer = AnswerRepository.GetById(id);
-            if (answer == null)
+            if (answer == null || FormsAuthenticationHelper.CurrentUser.AccountType != AccountType.Admin)
             {
                 return new JsonResult
                 {
@@ -131,6 +139,8 @@ namespace SYBEVAN.Web.Controllers
         [HttpPost]
         public virtual ActionResult AddQuestion(Question question)
         {
+            if (FormsAuthenticationHelper.CurrentUser.AccountType != AccountType.Admin)
+                return RedirectToAction(MVC.Error.AccessDenied());
             if (!ModelState.IsValid) return View(question);
             QuestionRepository.Save(question);
             if (question.Type == QuestionType.OME)
@@ -155,6 +165,8 @@ namespace SYBEVAN.Web.Controllers
         [HttpPost]
         public virtual ActionResult AddAnswer(Answer answer)
         {
+            if (FormsAuthenticationHelper.CurrentUser.AccountType != AccountType.Admin)
+                return RedirectToAction(MVC.Error.AccessDenied());
             var question = QuestionRepository.GetById(answer.Question.Id);
             answer.Question = question;
             if (!ModelState.IsValid) return View(answer);

@@ -41,7 +41,11 @@ namespace SYBEVAN.Web.Controllers
 
             UserRepository.SetDefault(user);
             UserRepository.Save(user);
-            return Redirect(returnUrl);
+            if (Url.IsLocalUrl(returnUrl))
+            {
+                return Redirect(returnUrl);
+            }
+            return RedirectToAction(MVC.User.UserSettings());
         }
 
         [HttpGet]
