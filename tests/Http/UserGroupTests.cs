@@ -159,8 +159,13 @@ namespace SYBEVAN.Tests.Http
             Assert.Equal("0", UserValue(email, "ShowWholeEnterpriseAnalytics"));
             Assert.Equal("1", UserValue(email, "ShowAnalyticsForAllUserGroups"));
 
-            Assert.EndsWith("/User/UserSettings", a.Get("/User/ResetToDefault?returnUrl=http%3A%2F%2Felsewhere.example%2F").Headers.Location.OriginalString);
-            var reset = a.Get("/User/ResetToDefault?returnUrl=%2FUser%2FUserSettings");
+            // a plain link (GET) changes nothing; the form's button posts with the token, to a local address only
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, a.Get("/User/ResetToDefault?returnUrl=%2FUser%2FUserSettings").StatusCode);
+            Assert.Equal("0", UserValue(email, "UseBenchmark"));
+            var token = SiteClient.FormToken(a.Page("/User/UserSettings"));
+            Assert.EndsWith("/User/UserSettings", a.Post("/User/ResetToDefault?returnUrl=http%3A%2F%2Felsewhere.example%2F",
+                "__RequestVerificationToken", token).Headers.Location.OriginalString);
+            var reset = a.Post("/User/ResetToDefault?returnUrl=%2FUser%2FUserSettings", "__RequestVerificationToken", token);
             Assert.EndsWith("/User/UserSettings", reset.Headers.Location.OriginalString);
             Assert.Equal("3|0|0|1|1|1", string.Join("|", new[] { "TimeLine", "UseTargetLine", "TargetLine", "UseBenchmark", "MeetingTypePreference", "ReceivePMS" }
                 .Select(c => UserValue(email, c))));

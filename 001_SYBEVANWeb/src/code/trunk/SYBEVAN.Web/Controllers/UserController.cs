@@ -35,6 +35,8 @@ namespace SYBEVAN.Web.Controllers
             return RedirectToAction(MVC.User.UserSettings());
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public virtual ActionResult ResetToDefault(string returnUrl)
         {
             User user = FormsAuthenticationHelper.CurrentUser;
