@@ -213,6 +213,8 @@ namespace SYBEVAN.Tests.Http
             Assert.DoesNotContain("S " + uid + "<", list);
             Assert.Contains("S " + uid + "l<", list);
             Assert.EndsWith(List, Location(c[1].Get("/Meeting/MeetingSurvey?meetingId=" + mixed)));
+            // a survey link of a meeting deleted since (expired without feedback)
+            Assert.EndsWith(List, Location(c[1].Get("/Meeting/MeetingSurvey?meetingId=-1")));
             MoveEnd(late, 49);
             Assert.DoesNotContain("S " + uid + "l<", c[0].Page(List));
         }

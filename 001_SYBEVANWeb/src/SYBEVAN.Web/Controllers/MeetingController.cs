@@ -49,7 +49,7 @@ namespace SYBEVAN.Web.Controllers
             var currentUser = FormsAuthenticationHelper.CurrentUser;
             var meeting = PMSRepository.GetById(meetingId);
             var isSurveyCompleted = MeetingFeedbackRepository.IsUserLeftAFeedback(currentUser.Id, meetingId);
-            var isUserAttended = meeting.Users.Contains(currentUser);
+            var isUserAttended = meeting != null && meeting.Users.Contains(currentUser);
 
             if (isSurveyCompleted || isUserAttended == false)
             {
@@ -74,7 +74,7 @@ namespace SYBEVAN.Web.Controllers
             var currentUser = FormsAuthenticationHelper.CurrentUser;
             var meeting = PMSRepository.GetById(model.Meeting.Id);
             var isSurveyCompleted = MeetingFeedbackRepository.IsUserLeftAFeedback(currentUser.Id, model.Meeting.Id);
-            var isUserAttended = meeting.Users.Contains(currentUser);
+            var isUserAttended = meeting != null && meeting.Users.Contains(currentUser);
 
             if (isSurveyCompleted || isUserAttended == false)
             {
