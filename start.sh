@@ -2,11 +2,11 @@
 # Builds SYBEVAN and starts it at http://127.0.0.1:8095 (nginx -> fastcgi-mono-server4 on 127.0.0.1:9000),
 # with the Google stand-in at http://127.0.0.1:8096. "./start.sh stop" stops all three.
 # Logs, pids and the Google stand-in's data file are in .run/ (SYBEVAN_RUN); the database and the
-# Exchange stand-in's mailboxes in 001_SYBEVANWeb/src/SYBEVAN.Web/App_Data.
+# Exchange stand-in's mailboxes in SYBEVAN.Web/App_Data.
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
-WEB=$ROOT/001_SYBEVANWeb/src/SYBEVAN.Web
+WEB=$ROOT/SYBEVAN.Web
 RUN=${SYBEVAN_RUN:-$ROOT/.run}
 mkdir -p "$RUN"
 

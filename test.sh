@@ -10,7 +10,7 @@ if ! command -v mono >/dev/null || ! command -v fastcgi-mono-server4 >/dev/null 
 fi
 export SYBEVAN_RUN=$ROOT/.run
 ./start.sh stop
-rm -rf "$ROOT/001_SYBEVANWeb/src/SYBEVAN.Web/App_Data" "$SYBEVAN_RUN"
+rm -rf "$ROOT/SYBEVAN.Web/App_Data" "$SYBEVAN_RUN"
 ./start.sh
 trap '"$ROOT/start.sh" stop' EXIT
 

@@ -35,7 +35,7 @@ namespace SYBEVAN.Tests.Http
                 {
                     folder = folder.Parent;
                 }
-                return Path.Combine(folder.FullName, "001_SYBEVANWeb", "src", "SYBEVAN.Web");
+                return Path.Combine(folder.FullName, "SYBEVAN.Web");
             }
         }
 
