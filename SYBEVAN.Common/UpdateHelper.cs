@@ -30,8 +30,8 @@ namespace SYBEVAN.Common
 
         private static void ProcessingCompletedMeetings(IPMSRepository pmsRepository)
         {
-            var newComletedMeetings = pmsRepository.GetNewCompletedMeeting();
-            foreach (var meeting in newComletedMeetings)
+            var newCompletedMeetings = pmsRepository.GetNewCompletedMeeting();
+            foreach (var meeting in newCompletedMeetings)
             {
                 var users = pmsRepository.GetUsersToReceivePMS(meeting);
                 EmailHelper.SendMeetingRequest(meeting, users);

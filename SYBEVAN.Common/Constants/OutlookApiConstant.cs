@@ -2,7 +2,7 @@ namespace SYBEVAN.Common.Constants
 {
     public class OutlookApiConstant
     {
-        public const string ServiceLoginFailMessangeTemplate = "Service login fail. Email: {0}.";
+        public const string ServiceLoginFailMessageTemplate = "Service login fail. Email: {0}.";
         public const int MonthRange = 1;
     }
 }

@@ -21,7 +21,7 @@ namespace SYBEVAN.Common.Email
             if (!System.IO.File.Exists(filepath))
             {
                 Logger.Error(new System.IO.FileLoadException(),
-                    string.Format(EmailConstant.FileNotFoundMessangeTemplate, name, filepath));
+                    string.Format(EmailConstant.FileNotFoundMessageTemplate, name, filepath));
                 return string.Empty;
             }
 

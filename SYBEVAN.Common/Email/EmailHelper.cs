@@ -79,8 +79,8 @@ namespace SYBEVAN.Common.Email
 
         public static void SendInviteToUserGroup(IEnumerable<string> emailTo, long userGroupId)
         {
-            var scope = DependencyResolver.Current.GetService<IUserGroupRepository>();
-            var userGroup = scope.GetById(userGroupId);
+            var userGroupRepository = DependencyResolver.Current.GetService<IUserGroupRepository>();
+            var userGroup = userGroupRepository.GetById(userGroupId);
             var currentUser = FormsAuthenticationHelper.CurrentUser;
             foreach (var email in emailTo)
             {
@@ -97,8 +97,8 @@ namespace SYBEVAN.Common.Email
 
         public static void SendRequestToInviteToUserGroup(string emailTo, long userGroupId)
         {
-            var scope = DependencyResolver.Current.GetService<IUserGroupRepository>();
-            var userGroup = scope.GetById(userGroupId);
+            var userGroupRepository = DependencyResolver.Current.GetService<IUserGroupRepository>();
+            var userGroup = userGroupRepository.GetById(userGroupId);
             var currentUser = FormsAuthenticationHelper.CurrentUser;
 
             string token = Extensions.SecurityTokenHelper.GenerateTokenToInvite(emailTo, userGroupId);

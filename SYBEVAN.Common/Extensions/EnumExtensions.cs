@@ -28,7 +28,7 @@ namespace SYBEVAN.Common.Extensions
             return returnValue;
         }
 
-        public static List<SelectListItem> GetDropDown(Type enumType, Object select)
+        public static List<SelectListItem> GetDropDown(Type enumType, Object selectedValue)
         {
             Array itemValues = Enum.GetValues(enumType);
             string[] itemNames = GetEnumDisplayNameStrings(enumType, ref itemValues);
@@ -40,7 +40,7 @@ namespace SYBEVAN.Common.Extensions
                 {
                     Text = itemNames.GetValue(i).ToString(),
                     Value = itemValues.GetValue(i).ToString(),
-                    Selected = @select.Equals(itemValues.GetValue(i))
+                    Selected = selectedValue.Equals(itemValues.GetValue(i))
                 };
 
                 returnValue.Add(item);
@@ -55,10 +55,10 @@ namespace SYBEVAN.Common.Extensions
             for (var i = 0; i < itemValues.Length; i++)
             {
                 var fieldInfo = enumType.GetField(itemValues.GetValue(i).ToString());
-                var displayAttributes =
+                var displayAttribute =
                     fieldInfo.GetCustomAttributes(typeof(DisplayAttribute), false).OfType<DisplayAttribute>()
                         .SingleOrDefault();
-                itemNames[i] = displayAttributes != null ? displayAttributes.Name : basicNames[i];
+                itemNames[i] = displayAttribute != null ? displayAttribute.Name : basicNames[i];
             }
             return itemNames;
         }
@@ -67,10 +67,10 @@ namespace SYBEVAN.Common.Extensions
         {
             var basicNames = Enum.GetNames(enumType);
             var fieldInfo = enumType.GetField(Enum.GetValues(enumType).GetValue(i).ToString());
-            var displayAttributes =
+            var displayAttribute =
                 fieldInfo.GetCustomAttributes(typeof(DisplayAttribute), false).OfType<DisplayAttribute>()
                     .SingleOrDefault();
-            return displayAttributes == null ? basicNames[i] : displayAttributes.Name;
+            return displayAttribute == null ? basicNames[i] : displayAttribute.Name;
         }
     }
 }

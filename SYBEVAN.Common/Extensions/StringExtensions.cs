@@ -17,14 +17,13 @@ namespace SYBEVAN.Common.Extensions
         public static string GetDomain(this string email)
         {
             var entireDomain = email.Split('@')[1];
-            var domainWhithOutZone = entireDomain.Split('.');
-            return domainWhithOutZone[0];
+            var domainParts = entireDomain.Split('.');
+            return domainParts[0];
         }
 
         public static string GetName(this string email)
         {
-            var name = email.Split('@')[0];
-            return name;
+            return email.Split('@')[0];
         }
 
         public static string RenderRazorViewToString(string viewName, object model, ViewDataDictionary viewData, ControllerContext controllerContext, TempDataDictionary tempData)
@@ -53,9 +52,9 @@ namespace SYBEVAN.Common.Extensions
         {
             var mainDomain = GetDomain(sampleEmail);
             var result = true;
-            foreach (string value in emails)
+            foreach (string email in emails)
             {
-                if (!string.Equals(mainDomain, GetDomain(value), StringComparison.OrdinalIgnoreCase))
+                if (!string.Equals(mainDomain, GetDomain(email), StringComparison.OrdinalIgnoreCase))
                 {
                     result = false;
                     break;

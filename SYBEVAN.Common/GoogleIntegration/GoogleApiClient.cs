@@ -16,8 +16,8 @@ namespace SYBEVAN.Common.GoogleIntegration
 
         public CalendarEvents GetCalendarEvents(string email, string token)
         {
-            var urlPatern = Properties.Settings.Default.GoogleApiUrlEventsPatern;
-            var url = string.Format(urlPatern, email, token);
+            var urlPattern = Properties.Settings.Default.GoogleApiUrlEventsPatern;
+            var url = string.Format(urlPattern, email, token);
             var response = webCaller.Get(new Uri(url));
             if (response == null) return null;
 
@@ -33,8 +33,8 @@ namespace SYBEVAN.Common.GoogleIntegration
 
         public CalendarEvent GetCalendarEvent(string email, string eventId, string token)
         {
-            var urlPatern = Properties.Settings.Default.GoogleApiUrlEventPatern;
-            var url = string.Format(urlPatern, email, token, eventId);
+            var urlPattern = Properties.Settings.Default.GoogleApiUrlEventPatern;
+            var url = string.Format(urlPattern, email, token, eventId);
             var response = webCaller.Get(new Uri(url));
             if (response == null) return null;
 
@@ -50,8 +50,8 @@ namespace SYBEVAN.Common.GoogleIntegration
 
         public User GetUserInfo(string token)
         {
-            var urlPatern = Properties.Settings.Default.GoogleApiUrlUserInfoPatern;
-            var url = string.Format(urlPatern, token);
+            var urlPattern = Properties.Settings.Default.GoogleApiUrlUserInfoPatern;
+            var url = string.Format(urlPattern, token);
             var response = webCaller.Get(new Uri(url));
             if (response == null) return null;
 

@@ -34,9 +34,9 @@ namespace SYBEVAN.Common.GoogleIntegration
                     if (webResponse == null) return null;
 
                     var encoding = Encoding.UTF8;
-                    var response = webResponse.GetResponseStream();
-                    if (response == null) return null;
-                    using (var reader = new StreamReader(response, encoding)) return reader.ReadToEnd();
+                    var responseStream = webResponse.GetResponseStream();
+                    if (responseStream == null) return null;
+                    using (var reader = new StreamReader(responseStream, encoding)) return reader.ReadToEnd();
                 }
             }
             catch (Exception)

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Web.Mvc;
 using Microsoft.Exchange.WebServices.Autodiscover;
 using Microsoft.Exchange.WebServices.Data;
+using SYBEVAN.Common.Constants;
 using SYBEVAN.Common.Extensions;
 using SYBEVAN.Domain.Authentification;
 using SYBEVAN.Domain.Authentification.Extensions;
@@ -45,17 +46,17 @@ namespace SYBEVAN.Common.OutlookIntegration
             if (service == null) return null;
 
             var from = DateTime.Now.AddHours(-2);
-            var to = from.AddMonths(1);
+            var to = from.AddMonths(OutlookApiConstant.MonthRange);
             var view = new CalendarView(from, to);
 
-            var allMeetings = service.FindAppointments(WellKnownFolderName.Calendar, view);
+            var allAppointments = service.FindAppointments(WellKnownFolderName.Calendar, view);
             var meetings = new List<PMS>();
-            var appointments = allMeetings.Items.Where(x => x.IsMeeting);
-            foreach (var item in appointments)
+            var meetingAppointments = allAppointments.Items.Where(x => x.IsMeeting);
+            foreach (var item in meetingAppointments)
             {
-                var apb = Appointment.Bind(service, item.Id);
+                var appointment = Appointment.Bind(service, item.Id);
                 User owner = null;
-                var emailOrganizer = apb.Organizer;
+                var emailOrganizer = appointment.Organizer;
                 if (emailOrganizer != null)
                 {
                     var email = emailOrganizer.Address;
@@ -63,17 +64,17 @@ namespace SYBEVAN.Common.OutlookIntegration
                 }
                 var meeting = new PMS
                 {
-                    StartDate = apb.Start,
-                    EndDate = apb.End,
-                    Title = apb.Subject,
-                    Location = apb.Location,
+                    StartDate = appointment.Start,
+                    EndDate = appointment.End,
+                    Title = appointment.Subject,
+                    Location = appointment.Location,
                     Owner = owner,
                     Users = new Collection<User>(),
-                    OutlookUniqueId = apb.Id.UniqueId
+                    OutlookUniqueId = appointment.Id.UniqueId
                 };
-                AddAttendees(meeting, apb.OptionalAttendees);
-                AddAttendees(meeting, apb.RequiredAttendees);
-                AddAttendees(meeting, apb.Resources);
+                AddAttendees(meeting, appointment.OptionalAttendees);
+                AddAttendees(meeting, appointment.RequiredAttendees);
+                AddAttendees(meeting, appointment.Resources);
 
                 meeting.Users = meeting.Users.Distinct().ToList();
                 meeting.ExternalUsers = meeting.ExternalUsers.Distinct().ToList();
@@ -139,7 +140,7 @@ namespace SYBEVAN.Common.OutlookIntegration
             }
             catch (Exception ex)
             {
-                Logger.Error(ex, string.Format("Service login fail. Email: {0}.", email));
+                Logger.Error(ex, string.Format(OutlookApiConstant.ServiceLoginFailMessageTemplate, email));
                 return null;
             }
 
@@ -169,10 +170,10 @@ namespace SYBEVAN.Common.OutlookIntegration
                                    };
                 meeting.ExternalUsers.Add(externalUser);
             }
-            var attendeeVarables = attendees.Select(attendee => userRepository.GetUser(attendee.Address))
+            var attendeeUsers = attendees.Select(attendee => userRepository.GetUser(attendee.Address))
                 .Where(user => user != null);
 
-            foreach (var user in attendeeVarables)
+            foreach (var user in attendeeUsers)
             {
                 meeting.Users.Add(user);
             }

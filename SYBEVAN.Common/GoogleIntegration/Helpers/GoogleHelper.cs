@@ -6,14 +6,12 @@ namespace SYBEVAN.Common.GoogleIntegration.Helpers
     {
         public static string GetGoogleAuthLink()
         {
-            var link = string.Format(Properties.Settings.Default.GoogleApiPattern,
+            return string.Format(Properties.Settings.Default.GoogleApiPattern,
                 Properties.Settings.Default.GoogleScope,
                 "gl",
                 Properties.Settings.Default.GoogleRedirectUrl,
                 "token",
                 Properties.Settings.Default.GoogleProjectClientId);
-
-            return link;
         }
 
         public static CalendarEvents GetCalendarEvents(string token)
@@ -21,8 +19,7 @@ namespace SYBEVAN.Common.GoogleIntegration.Helpers
             var client = new GoogleApiClient();
             var user = client.GetUserInfo(token);
             if (user == null) return null;
-            var events = client.GetCalendarEvents(user.Email, token);
-            return events;
+            return client.GetCalendarEvents(user.Email, token);
         }
 
         public static string GetAvatarSrc(string token)

@@ -29,25 +29,23 @@ namespace SYBEVAN.Common.Web.Model
 
         private void Map<TTo, TFrom>(TTo to, TFrom from)
         {
-            foreach (var fromProperties in from.GetType().GetProperties())
+            foreach (var fromProperty in from.GetType().GetProperties())
             {
-                var toProperty = to.GetType().GetProperty(fromProperties.Name);
+                var toProperty = to.GetType().GetProperty(fromProperty.Name);
 
                 if (toProperty == null)
                 {
                     continue;
                 }
 
-                var typeCondition = toProperty.PropertyType.IsSimilarType(fromProperties.PropertyType);
-
-                if (!typeCondition)
+                if (!toProperty.PropertyType.IsSimilarType(fromProperty.PropertyType))
                 {
                     continue;
                 }
 
                 try
                 {
-                    toProperty.SetValue(to, fromProperties.GetValue(from, null), null);
+                    toProperty.SetValue(to, fromProperty.GetValue(from, null), null);
                 }
                 catch (Exception ex)
                 {

@@ -31,7 +31,7 @@ namespace SYBEVAN.Web.Models.Account
 
         [Display(Name = "Old password")]
         [DataType(DataType.Password)]
-        [TheOldEmail(ErrorMessage = Messages.NotCorrectPasswordErrorMessage)]
+        [TheOldPassword(ErrorMessage = Messages.NotCorrectPasswordErrorMessage)]
         public string OldPassword { get; set; }
 
         [Required]

@@ -19,9 +19,7 @@ namespace SYBEVAN.Common.Extensions
         {
             var raw = Salt + userGroupId + email;
             var protectedBytes = MachineKey.Protect(Encoding.UTF8.GetBytes(raw), InviteTokenPurpose);
-            var token = HttpServerUtility.UrlTokenEncode(protectedBytes);
-
-            return token;
+            return HttpServerUtility.UrlTokenEncode(protectedBytes);
         }
 
         public static bool VerifyTokenToInvite (long userGroupId, string email, string token)

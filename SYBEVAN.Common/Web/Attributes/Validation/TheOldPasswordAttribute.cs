@@ -7,7 +7,7 @@ using System.Web.Mvc;
 namespace SYBEVAN.Common.Web.Attributes.Validation
 {
     [AttributeUsage(AttributeTargets.Property, AllowMultiple = true)]
-    public class TheOldEmailAttribute : ValidationAttribute, IClientValidatable
+    public class TheOldPasswordAttribute : ValidationAttribute, IClientValidatable
     {
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
