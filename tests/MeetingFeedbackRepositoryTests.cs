@@ -64,7 +64,7 @@ namespace SYBEVAN.Tests
         }
 
         [Fact]
-        public void GetMeetingIdsByUserId_gives_the_meetings_the_user_answered_once_each_newest_first()
+        public void GetMeetingsByUserId_gives_the_meetings_the_user_answered_once_each_newest_first()
         {
             var domain = LibraryData.NewDomain();
             var user = LibraryData.Register(fixture, "me@" + domain);
@@ -81,7 +81,7 @@ namespace SYBEVAN.Tests
             LibraryData.Feedback(fixture, notAnswered, colleague, ome, 3);
 
             fixture.NewRequest();
-            var meetings = fixture.Get<IMeetingFeedbackRepository>().GetMeetingIdsByUserId(user.Id);
+            var meetings = fixture.Get<IMeetingFeedbackRepository>().GetMeetingsByUserId(user.Id);
             Assert.Equal(new[] { newer.Id, older.Id }, meetings.Select(x => x.Id));
         }
     }

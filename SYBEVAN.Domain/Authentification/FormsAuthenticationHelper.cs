@@ -22,7 +22,7 @@ namespace SYBEVAN.Domain.Authentification
                 isPersistent, string.Empty, FormsAuthentication.FormsCookiePath);
 
             //encrypt the ticket and add it to a cookie
-            var hashCookies = FormsAuthentication.Encrypt(ticket);
+            var encryptedTicket = FormsAuthentication.Encrypt(ticket);
 
             if (!FormsAuthentication.CookiesSupported)
             {
@@ -30,7 +30,7 @@ namespace SYBEVAN.Domain.Authentification
             }
             else
             {
-                var cookie = new HttpCookie(FormsAuthentication.FormsCookieName, hashCookies);
+                var cookie = new HttpCookie(FormsAuthentication.FormsCookieName, encryptedTicket);
                 if (isPersistent)
                 {
                     cookie.Expires = ticket.Expiration;

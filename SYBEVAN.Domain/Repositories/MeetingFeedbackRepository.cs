@@ -23,7 +23,7 @@ namespace SYBEVAN.Domain.Repositories
             : base(repositoryContext)
         { }
 
-        public List<PMS> GetMeetingIdsByUserId(long userId){
+        public List<PMS> GetMeetingsByUserId(long userId){
             return this.GetQueryable()
                 .Where(x => x.User.Id == userId)
                 .Select(x => x.PMS)
@@ -32,24 +32,23 @@ namespace SYBEVAN.Domain.Repositories
                 .ToList();
         }
 
-        public double GetBenchmarkForDay(DateTime starDate, DateTime endDate)
+        public double GetBenchmarkForDay(DateTime startDate, DateTime endDate)
         {
-            var temp = this.GetQueryable()
-                .Where(x =>    x.PMS.EndDate > starDate
+            var omeFeedbacks = this.GetQueryable()
+                .Where(x =>    x.PMS.EndDate > startDate
                             && x.PMS.EndDate < endDate
                             && x.Question.Type == QuestionType.OME)
                 .ToList();
 
-            if(!temp.Any())
+            if(!omeFeedbacks.Any())
                 return 0;      
-            return temp.Average(x => int.Parse(x.Answer.AnswerText));
+            return omeFeedbacks.Average(x => int.Parse(x.Answer.AnswerText));
         }
 
         public List<MeetingFeedback> GetDominantMeetingFeedbacks(long userId, DateTime startDate, DateTime endDate)
         {
-            var meetings = PMSRepository.GetMeetingsFromDominantUserGroup(userId, startDate, endDate).Select(x => x.Id);
-            var result = this.GetQueryable().Where(x => x.User.Id == userId && meetings.Contains(x.PMS.Id)).ToList();
-            return result;
+            var meetingIds = PMSRepository.GetMeetingsFromDominantUserGroup(userId, startDate, endDate).Select(x => x.Id);
+            return this.GetQueryable().Where(x => x.User.Id == userId && meetingIds.Contains(x.PMS.Id)).ToList();
         }
 
         public bool IsUserLeftAFeedback(long userId, long meetingId)
@@ -64,25 +63,24 @@ namespace SYBEVAN.Domain.Repositories
             var userGroupsPerFeedback = userGroupFilter.Select(mf => mf.PMS.Users.Select(u => u.UserGroups.Select(ug => ug)));
                                     
             var first = this.GetQueryable().FirstOrDefault();
-            var ps = first != null ? first.PMS.Users : new List<User>();
+            var meetingUsers = first != null ? first.PMS.Users : new List<User>();
 
-            var test11 = ps.SelectMany(u => u.UserGroups, (u, ug) => new { Name = ug.Name })
+            var test11 = meetingUsers.SelectMany(u => u.UserGroups, (u, ug) => new { Name = ug.Name })
                         .GroupBy(c => c.Name).Select(g => new { CountName = g.Count(p => p.Name != null), g.Key }).Max(x => (int?)x.CountName);
 
-            var test1 = ps.GroupBy(x => x.UserGroups.Select(u => u.Name));
+            var test1 = meetingUsers.GroupBy(x => x.UserGroups.Select(u => u.Name));
 
-            var test2 = ps.Select(user => new {
+            var test2 = meetingUsers.Select(user => new {
                 TestesjVolani = user.UserGroups.Select(c => c.Name)
             });
 
-            var test3 = ps.Select(u => u.UserGroups.Select(ug => ug.Name));
+            var test3 = meetingUsers.Select(u => u.UserGroups.Select(ug => ug.Name));
 
             var test4 = test3.GroupBy(x => x.Count());
 
-            var test5 = ps.Select(x => x.UserGroups);
+            var test5 = meetingUsers.Select(x => x.UserGroups);
 
-            var res = base.GetQueryable();
-            return res.ToList();
+            return base.GetQueryable().ToList();
 
         }
     }

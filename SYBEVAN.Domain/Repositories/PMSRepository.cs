@@ -83,7 +83,7 @@ namespace SYBEVAN.Domain.Repositories
       int userFromWholeGroup = pms.Users.Count(x => x.WholeEnterpriseUserGroup != null && user.WholeEnterpriseUserGroup != null
         && x.WholeEnterpriseUserGroup.Id == user.WholeEnterpriseUserGroup.Id);
       int totalUsers = pms.Users.Count();
-      return internalPercent / 100 < (double)userFromWholeGroup / (double)totalUsers;
+      return internalPercent / 100 < (double)userFromWholeGroup / totalUsers;
     }
 
     public void Save(List<PMS> list)
@@ -105,17 +105,17 @@ namespace SYBEVAN.Domain.Repositories
     {
       var userMeetings = user.PMSs.ToList();
 
-      var previousMeetingIds = MeetingFeedbackRepository.GetMeetingIdsByUserId(user.Id).ToList();
-      var avalibleMeetings = userMeetings.Where(x => previousMeetingIds.Contains(x) == false).ToList();
+      var answeredMeetings = MeetingFeedbackRepository.GetMeetingsByUserId(user.Id).ToList();
+      var availableMeetings = userMeetings.Where(x => answeredMeetings.Contains(x) == false).ToList();
 
       var deadlineForTaking = SiteSettingsRepository.GetSiteSettings().DeadlineForTakingSurvey;
 
-      avalibleMeetings = avalibleMeetings.Where(x => x.EndDate.AddHours(deadlineForTaking) > DateTime.Now && x.EndDate < DateTime.Now).ToList();
+      availableMeetings = availableMeetings.Where(x => x.EndDate.AddHours(deadlineForTaking) > DateTime.Now && x.EndDate < DateTime.Now).ToList();
 
-      avalibleMeetings = avalibleMeetings.Where(meeting => IsInternal(meeting, user)).OrderBy(x => x.StartDate).Take(count).ToList();
+      availableMeetings = availableMeetings.Where(meeting => IsInternal(meeting, user)).OrderBy(x => x.StartDate).Take(count).ToList();
 
 
-      return avalibleMeetings;
+      return availableMeetings;
     }
 
 
@@ -163,7 +163,7 @@ namespace SYBEVAN.Domain.Repositories
         int userFromUserGroup =
           meeting.Users.Count(x => x.UserGroups.Select(ug => ug.Id).Contains(userGroup.Id));
         int totalUsers = meeting.Users.Count();
-        if (percentForDominant / 100 < (double)userFromUserGroup / (double)totalUsers)
+        if (percentForDominant / 100 < (double)userFromUserGroup / totalUsers)
         {
           return true;
         }
@@ -173,8 +173,7 @@ namespace SYBEVAN.Domain.Repositories
 
     public List<PMS> GetMeetingsFromDominantUserGroup(long userId, DateTime startDate, DateTime endDate)
     {
-      List<PMS> meetingsList;
-      meetingsList =
+      var meetingsList =
         GetQueryable()
           .Where(x => x.Users.Select(u => u.Id).Contains(userId) && x.EndDate > startDate && x.EndDate < endDate)
           .ToList();

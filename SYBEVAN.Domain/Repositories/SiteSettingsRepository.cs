@@ -15,8 +15,7 @@ namespace SYBEVAN.Domain.Repositories
 
     public void CreateSiteSettingsIfNo()
     {
-      var iCount = this.GetQueryable().Any();
-      if (!iCount)
+      if (!this.GetQueryable().Any())
       {
         var settings = new SiteSettings
         {
@@ -31,8 +30,7 @@ namespace SYBEVAN.Domain.Repositories
 
     public SiteSettings GetSiteSettings()
     {
-      var settings = this.GetQueryable().FirstOrDefault();
-      return settings;
+      return this.GetQueryable().FirstOrDefault();
     }
   }
 }

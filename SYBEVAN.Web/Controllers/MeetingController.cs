@@ -38,7 +38,7 @@ namespace SYBEVAN.Web.Controllers
         {
             var currentUser = FormsAuthenticationHelper.CurrentUser;
 
-            var previousMeetings = MeetingFeedbackRepository.GetMeetingIdsByUserId(currentUser.Id).ToList();
+            var previousMeetings = MeetingFeedbackRepository.GetMeetingsByUserId(currentUser.Id).ToList();
             var availableMeeting = PMSRepository.GetAvalibleMeeting(currentUser);
             var model = new AvailableMeetingSurveyListModel { AvailableMeeting = availableMeeting, PreviousMeetings = previousMeetings };
             return View(model);

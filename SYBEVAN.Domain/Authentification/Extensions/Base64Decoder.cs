@@ -8,17 +8,13 @@ namespace SYBEVAN.Domain.Authentification.Extensions
         public static string Base64Encoding(string baseText)
         {
             var byteText = Encoding.UTF8.GetBytes(baseText);
-            var encodedText = Convert.ToBase64String(byteText);
-
-            return encodedText;
+            return Convert.ToBase64String(byteText);
         }
 
         public static string Base64Decoding(this string encodedText)
         {
             byte[] byteText = Convert.FromBase64String(encodedText);
-            string baseText = Encoding.UTF8.GetString(byteText);
-
-            return baseText;
+            return Encoding.UTF8.GetString(byteText);
         }
     }
 }

@@ -6,18 +6,18 @@ namespace SYBEVAN.Domain.Helpers.Export
 {
     public static class ExportUserHelper
     {
-        public static string SaveUserListToCsv(List<Models.Entities.User> listUsers)
+        public static string SaveUserListToCsv(List<Models.Entities.User> users)
         {
-            if (listUsers.Count == 0) { return null; }
+            if (users.Count == 0) { return null; }
 
-            var csvEmailStringLine = new StringBuilder();
+            var csv = new StringBuilder();
 
-            foreach (var user in listUsers)
+            foreach (var user in users)
             {
-                csvEmailStringLine.AppendFormat("{0},{1},{2}\n", CsvField(user.Email), CsvField(user.FirstName), CsvField(user.LastName));
+                csv.AppendFormat("{0},{1},{2}\n", CsvField(user.Email), CsvField(user.FirstName), CsvField(user.LastName));
             }
 
-            return csvEmailStringLine.ToString();
+            return csv.ToString();
         }
 
         private static string CsvField(string value)

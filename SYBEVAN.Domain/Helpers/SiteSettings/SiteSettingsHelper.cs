@@ -1,4 +1,5 @@
 using SYBEVAN.Domain.Authentification;
+using SYBEVAN.Domain.Constants;
 using SYBEVAN.Domain.Repositories.Interfaces;
 using System;
 using System.Linq;
@@ -12,7 +13,7 @@ namespace SYBEVAN.Domain.Helpers.SiteSettings
         public static bool IsAmountOfUserGroupsAllowable()
         {
             var user = FormsAuthenticationHelper.CurrentUser;
-            if (user!=null && user.UserGroups.Count < 3)
+            if (user!=null && user.UserGroups.Count < SiteConstant.AllowableAmountOfUserGroup)
             {
                 return true;
             }
@@ -21,15 +22,15 @@ namespace SYBEVAN.Domain.Helpers.SiteSettings
 
         public static bool IsAmountOfParticipantsAllowable(long id)
         {
-            var _siteSettings = DependencyResolver.Current.GetService<ISiteSettingsRepository>();
-            var _userGroup = DependencyResolver.Current.GetService<IUserGroupRepository>();
+            var siteSettingsRepository = DependencyResolver.Current.GetService<ISiteSettingsRepository>();
+            var userGroupRepository = DependencyResolver.Current.GetService<IUserGroupRepository>();
 
-            var siteSetting = _siteSettings.GetSiteSettings();
+            var siteSetting = siteSettingsRepository.GetSiteSettings();
             if (siteSetting != null)
             {
                 var maxMember = siteSetting.MaxMembersInUserGroup;
 
-                var userGroup = _userGroup.GetById(id);
+                var userGroup = userGroupRepository.GetById(id);
                 if (userGroup != null && userGroup.Users.Count < maxMember)
                 {
                     return true;

@@ -31,8 +31,8 @@ namespace SYBEVAN.Domain.Helpers.User
             var password = value as string;
             if (!string.IsNullOrEmpty(password))
             {
-                    var curPass = FormsAuthenticationHelper.CurrentUser;
-                    var decodedPassword = Authentification.Extensions.Base64Decoder.Base64Decoding(curPass.Password);
+                    var currentUser = FormsAuthenticationHelper.CurrentUser;
+                    var decodedPassword = Authentification.Extensions.Base64Decoder.Base64Decoding(currentUser.Password);
                     if (decodedPassword.Equals(password))
                     {
                         result = true;

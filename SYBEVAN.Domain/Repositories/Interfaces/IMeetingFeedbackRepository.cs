@@ -7,9 +7,9 @@ namespace SYBEVAN.Domain.Repositories.Interfaces
 {
     public interface IMeetingFeedbackRepository : IRepository<MeetingFeedback>
     {
-        List<PMS> GetMeetingIdsByUserId(long userId);
+        List<PMS> GetMeetingsByUserId(long userId);
 
-        double GetBenchmarkForDay(DateTime starDate, DateTime endDate);
+        double GetBenchmarkForDay(DateTime startDate, DateTime endDate);
 
         List<MeetingFeedback> GetDominantMeetingFeedbacks(long userId, DateTime startDate, DateTime endDate);
 
