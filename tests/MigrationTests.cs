@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SYBEVAN.Tests
 {
-    /// <summary>Job 22: the migrations that start runs, on a database that already has rows.</summary>
+    /// <summary>The migrations that start runs, on a database that already has rows.</summary>
     public class MigrationTests
     {
         private static object Sql(string file, string sql)

@@ -24,7 +24,7 @@ namespace SYBEVAN.Web.Constants
         public const string PasswordChangeError = "Sorry, your password have not been changed. Something goes wrong.";
         public const string UserGroupNotExistsErrorMessage = "Sorry, such user group doesn't exists in the system.";
         public const string ParticipantsRestriction = "Sorry, this number of participants restriction for freemium accounts.";
-        public const string UsersRestriction = "Sorry, you can be a member of 3 User Groups max for Freemium";
+        public const string UserGroupsRestriction = "Sorry, you can be a member of 3 User Groups max for Freemium";
         public const string NotInvited = "Sorry, you have not been invited to this group.";
         public const string YouCoudntAcceptRequest = "Sorry, you coudn't accept this request.";
         public const string YouAreInThisGroup = "You are already in this group.";

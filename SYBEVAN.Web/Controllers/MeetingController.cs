@@ -39,8 +39,8 @@ namespace SYBEVAN.Web.Controllers
             var currentUser = FormsAuthenticationHelper.CurrentUser;
 
             var previousMeetings = MeetingFeedbackRepository.GetMeetingsByUserId(currentUser.Id).ToList();
-            var availableMeeting = PMSRepository.GetAvalibleMeeting(currentUser);
-            var model = new AvailableMeetingSurveyListModel { AvailableMeeting = availableMeeting, PreviousMeetings = previousMeetings };
+            var availableMeetings = PMSRepository.GetAvalibleMeeting(currentUser);
+            var model = new AvailableMeetingSurveyListModel { AvailableMeeting = availableMeetings, PreviousMeetings = previousMeetings };
             return View(model);
         }
 
@@ -85,8 +85,8 @@ namespace SYBEVAN.Web.Controllers
             foreach (var questionModel in model.Questions)
             {
                 var question = QuestionRepository.GetById(questionModel.Id);
-                var choosedAnswers = questionModel.Answers.Where(x => x.Selected);
-                foreach (var answerModel in choosedAnswers)
+                var selectedAnswers = questionModel.Answers.Where(x => x.Selected);
+                foreach (var answerModel in selectedAnswers)
                 {
                     var answer = AnswerRepository.GetById(answerModel.Id);
                     var feedback = new MeetingFeedback()

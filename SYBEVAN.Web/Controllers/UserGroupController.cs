@@ -15,6 +15,7 @@ namespace SYBEVAN.Web.Controllers
     using SYBEVAN.Domain.Helpers.SiteSettings;
     using SYBEVAN.Domain.Models.Entities;
     using SYBEVAN.Domain.Repositories.Interfaces;
+    using SYBEVAN.Web.Constants;
     using SYBEVAN.Web.Models.UserGroup;
     
     [Authorize]
@@ -44,7 +45,7 @@ namespace SYBEVAN.Web.Controllers
                 createUserGroupModel.ToModel(new UserGroup());
                 return PartialView(createUserGroupModel);
             }
-            return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, "Sorry, you can be a member of 3 User Groups max for Freemium"));
+            return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, Messages.UserGroupsRestriction));
         }
 
         [HttpPost]
@@ -81,7 +82,7 @@ namespace SYBEVAN.Web.Controllers
                     }
                     else
                     {
-                        return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, "Sorry, but you haven't gon any user groups."));
+                        return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, Messages.NoUserGroups));
                     }
                 }
             }
@@ -90,7 +91,7 @@ namespace SYBEVAN.Web.Controllers
                 var model = new InviteColleagueModel { UserGroupId = userGroupId.Value };
                 return PartialView(model);
             }
-            return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, "Sorry, this number of participants restriction for freemium accounts."));
+            return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, Messages.ParticipantsRestriction));
         }
 
         [HttpPost]
@@ -113,17 +114,17 @@ namespace SYBEVAN.Web.Controllers
                     }
                     else
                     {
-                        response.Message = "This user isn't your colleague. Enter another user's email.";
+                        response.Message = Messages.UserIsNotColleague;
                     }
                 }
                 else
                 {
-                    response.Message = "Sorry, this number of participants restriction for freemium accounts.";
+                    response.Message = Messages.ParticipantsRestriction;
                 }
             }
             else
             {
-                response.Message = "Unknown error. Please try again later.";
+                response.Message = Messages.ErrorMessage;
             }
             return Json(response);
         }
@@ -147,26 +148,26 @@ namespace SYBEVAN.Web.Controllers
                             {
                                 return View(userGroup);
                             }
-                            response.Message = "You are already in this group.";
+                            response.Message = Messages.YouAreInThisGroup;
                         }
                         else
                         {
-                            response.Message = "Sorry, you can be a member of 3 User Groups max for Freemium";
+                            response.Message = Messages.UserGroupsRestriction;
                         }
                     }
                     else
                     {
-                        response.Message = "Sorry, this number of participants restriction for freemium accounts.";
+                        response.Message = Messages.ParticipantsRestriction;
                     }
                 }
                 else
                 {
-                    response.Message = "Sorry, you have not been invited to this group.";
+                    response.Message = Messages.NotInvited;
                 }
             }
             else
             {
-                response.Message = "Sorry, you have not been invited to this group.";
+                response.Message = Messages.NotInvited;
             }
             return View("AccessForbidden", response);
         }
@@ -184,7 +185,7 @@ namespace SYBEVAN.Web.Controllers
             var userGroup = UserGroupRepository.GetById(userGroupId);
             if (userGroup == null)
             {
-                return Json(new ActionResponse(MessageType.Error, "Sorry, such user group doesn't exists in the system."));
+                return Json(new ActionResponse(MessageType.Error, Messages.UserGroupNotExistsErrorMessage));
             }
             userGroup.Users.Add(user);
             UserGroupRepository.Save(userGroup);
@@ -199,7 +200,7 @@ namespace SYBEVAN.Web.Controllers
             {
                 return PartialView(id);
             }
-            return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, "Error! No entities."));
+            return PartialView("_AccessForbiddenPartial", new ActionResponse(MessageType.Error, Messages.NoEntitiesErrorMessage));
         }
 
         [HttpPost]
@@ -213,7 +214,7 @@ namespace SYBEVAN.Web.Controllers
             }
             else
             {
-                return Json(new ActionResponse(MessageType.Error, "Such entity doesn't exist within the system."));
+                return Json(new ActionResponse(MessageType.Error, Messages.IncorrectIdErrorMessage));
             }
             return Json(new ActionResponse(MessageType.Success));
         }
@@ -225,7 +226,7 @@ namespace SYBEVAN.Web.Controllers
             var email = model.ColeagueEmail;
             if (currentUser.Email.Equals(email))
             {
-                return Json(new ActionResponse(MessageType.Error, "It's your email."));
+                return Json(new ActionResponse(MessageType.Error, Messages.ItsYourEmail));
             }
             if (email.CheckIfAllEmailAreInDomain(FormsAuthenticationHelper.CurrentUser.Email))
             {
@@ -235,11 +236,11 @@ namespace SYBEVAN.Web.Controllers
                     var userGroups = user.UserGroups.Select(x => new { Key = x.Id, Value = x.Name });
                     return Json(new { UserGroups = userGroups, Email = model.ColeagueEmail, IsSuccess = true }, JsonRequestBehavior.AllowGet);
                 }
-                return Json(new ActionResponse(MessageType.Error, "User with entered email doesn't exist in the system."));
+                return Json(new ActionResponse(MessageType.Error, Messages.EmailNotExistsErrorMessage));
             }
             return
                 Json(new ActionResponse(MessageType.Error,
-                    "This user isn't your colleague. Enter another user's email."));
+                    Messages.UserIsNotColleague));
         }
 
         [AjaxOnly]
@@ -260,11 +261,11 @@ namespace SYBEVAN.Web.Controllers
                     EmailHelper.SendRequestToInviteToUserGroup(emailTo, id);
                     return PartialView("YourRequestHasBeenSent");
                 }
-                response.Message = "You are already in this group.";
+                response.Message = Messages.YouAreInThisGroup;
             }
             else
             {
-                response.Message = "Sorry, such user group doesn't exists in the system.";
+                response.Message = Messages.UserGroupNotExistsErrorMessage;
             }
             return PartialView("_AccessForbiddenPartial", response);
         }
@@ -296,26 +297,26 @@ namespace SYBEVAN.Web.Controllers
                                 response.IsSuccess = true;
                                 return View("AcceptRequestResponse", response);
                             }
-                            response.Message = "This user is already in this group.";
+                            response.Message = Messages.UserIsInThisGroup;
                         }
                         else
                         {
-                            response.Message = "Sorry, you can be a member of 3 User Groups max for Freemium";
+                            response.Message = Messages.UserGroupsRestriction;
                         }
                     }
                     else
                     {
-                        response.Message = "Sorry, this number of participants restriction for freemium accounts.";
+                        response.Message = Messages.ParticipantsRestriction;
                     }
                 }
                 else
                 {
-                    response.Message = "Sorry, you coudn't accept this request.";
+                    response.Message = Messages.YouCoudntAcceptRequest;
                 }
             }
             else
             {
-                response.Message = "Sorry, you coudn't accept this request.";
+                response.Message = Messages.YouCoudntAcceptRequest;
             }
             return View("AccessForbidden", response);
         }

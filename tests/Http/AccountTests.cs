@@ -11,7 +11,7 @@ using Xunit;
 
 namespace SYBEVAN.Tests.Http
 {
-    /// <summary>Jobs 1, 3-8, 20: public and error pages, account, support mail.</summary>
+    /// <summary>Public and error pages, account, support mail.</summary>
     public class AccountTests
     {
         private static bool LogsIn(string email, string password)

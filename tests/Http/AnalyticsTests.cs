@@ -6,7 +6,7 @@ using Xunit;
 namespace SYBEVAN.Tests.Http
 {
     /// <summary>
-    /// Jobs 9, 10 on data made here: users U (signed in), X, Y of one domain; group A = U, X; group B = U, Y; base question Q
+    /// Dashboard and analytics on data made here: users U (signed in), X, Y of one domain; group A = U, X; group B = U, Y; base question Q
     /// (a1..a4). Closed: M1 U+X FaceToFace OME 8, M2 U+Y ConferenceCallOrOnline 6 (3 days ago), M3 U+X FaceToFace 4 (20 days),
     /// M4 U+X FaceToFace 7 (400-700 days). Open: M5 U+Y (50 hours ago), M6 U+X (an hour ago). Q answered: M1 X a1, U a1;
     /// M2 U a4, Y a2; M3 X a2, U a3; M4 X a4. OME answered on M4: U 9, X 5.

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SYBEVAN.Tests.Http
 {
-    /// <summary>Job 11: connect a Google account through the Google stand-in (127.0.0.1:8096).</summary>
+    /// <summary>Connect a Google account through the Google stand-in (127.0.0.1:8096).</summary>
     public class GoogleTests
     {
         private const string Domain = "google-job.example";

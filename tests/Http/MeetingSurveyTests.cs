@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SYBEVAN.Tests.Http
 {
-    /// <summary>Jobs 2, 12, 18, 19: Home/Test, UpdateMeeting, surveys, DidntVisitMeeting, questions.</summary>
+    /// <summary>Home/Test, UpdateMeeting, surveys, DidntVisitMeeting, questions.</summary>
     public class MeetingSurveyTests
     {
         private const string List = "/Meeting/AvailableMeetingSurveyList";

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace SYBEVAN.Tests.Http
 {
-    /// <summary>Jobs 13-17: user settings, my user groups, create, invite and confirm, leave, find and request to join.</summary>
+    /// <summary>User settings, my user groups, create, invite and confirm, leave, find and request to join.</summary>
     public class UserGroupTests
     {
         private static SiteClient NewUser(string email)
