@@ -33,10 +33,9 @@ namespace SYBEVAN.Common.GoogleIntegration
                 {
                     if (webResponse == null) return null;
 
-                    var encoding = Encoding.UTF8;
                     var responseStream = webResponse.GetResponseStream();
                     if (responseStream == null) return null;
-                    using (var reader = new StreamReader(responseStream, encoding)) return reader.ReadToEnd();
+                    using (var reader = new StreamReader(responseStream, Encoding.UTF8)) return reader.ReadToEnd();
                 }
             }
             catch (Exception)
